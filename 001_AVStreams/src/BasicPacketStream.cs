@@ -1,0 +1,130 @@
+using System.IO;
+using System.Collections;
+
+namespace AVStreams
+{
+	/// <summary>
+	/// Base for streams read from a source file and cut into segments; the source is either a
+	/// FileBuffer or a plain FileStream, picked in OpenSource.
+	/// </summary>
+	public abstract class BasicPacketStream
+	{
+		protected string usedFile = "";
+		protected FileStream DateiStream;
+		protected FileBuffer BufferStream;
+		private bool useBuffer = false;
+		protected Hashtable interestingStreamPoints;
+		
+
+		public string progress_description = "";
+		public decimal progress_percentage = 0;
+		
+		public abstract void CreateIndex(string FileName);
+
+		public abstract void Cut(FileStream fs, int start, int end, CutParameter cr);
+		public abstract string IsCutInPoint(int pos, decimal fps);
+		public abstract string IsCutOutPoint(int pos, decimal fps);
+
+		public abstract string StreamExtension
+		{
+			get;
+		}
+
+		public abstract long CalculateLength(int start, int end);
+
+		public string StreamName
+		{
+			get
+			{
+				return usedFile;
+			}
+		}
+
+		public BasicPacketStream()
+		{
+			progress_percentage = 0;
+			interestingStreamPoints = new Hashtable();
+		}
+
+		/// <summary>
+		/// Copies bytes AnfangsAdr through EndAdr inclusive from DateiStream to fs, so it needs the
+		/// unbuffered source.
+		/// </summary>
+		protected virtual void CopySegment(FileStream fs, long AnfangsAdr, long EndAdr)
+		{
+			// Anfangsadresse muss im Stream sein
+			// Endadresse kann darüber hinausgehen
+			// Zielstream muss offen sein
+			// Es wird vom Anfang des Streams kopiert
+			
+			// Datenblock
+			byte[] DatenBlock = new byte[65536];
+			// restliche data in stream
+			long Rest = EndAdr - AnfangsAdr + 1;
+						
+			DateiStream.Seek(AnfangsAdr, SeekOrigin.Begin);
+
+			//Only copy full packets of the stream
+			while (Rest > DatenBlock.Length)
+			{
+				// Percentage of the inclusive byte range already copied, before this block.
+				progress_percentage = (decimal)100 * (EndAdr - AnfangsAdr + 1 - Rest) / ((decimal)(EndAdr - AnfangsAdr + 1));
+				// Short reads are not checked; the full block is written regardless.
+				DateiStream.Read(DatenBlock, 0, DatenBlock.Length);
+				fs.Write(DatenBlock, 0, DatenBlock.Length);
+				Rest -= DatenBlock.Length;
+			}
+			// rest
+			DateiStream.Read(DatenBlock, 0, (int)Rest);
+			fs.Write(DatenBlock, 0, (int)Rest);
+			
+		}
+
+		/// <summary>
+		/// Opens file for reading
+		/// </summary>
+		/// <param name="FileName">File to read</param>
+		/// <param name="UseBuffer">true = use buffer, false = direct use file stream</param>
+		protected virtual void OpenSource(string FileName, bool UseBuffer)
+		{
+			// Closes any previously opened source first so it is not leaked when reopening.
+			CloseSource();
+			
+			// The flag is stored so CloseSource knows which of the two streams to close.
+			useBuffer = UseBuffer;
+
+			if (useBuffer)
+			{
+				BufferStream = new FileBuffer();
+				BufferStream.Open(FileName);
+			}
+			else
+				DateiStream = File.OpenRead(FileName);
+			
+		}
+		/// <summary>
+		/// Close source file
+		/// </summary>
+		protected virtual void CloseSource()
+		{
+			// Only the stream of the current mode is closed; DateiStream is not set to null after
+			// closing.
+			if (useBuffer)
+			{
+				if (BufferStream != null)
+				{
+					BufferStream.Close();
+					BufferStream = null;
+				}
+			}
+			else
+				if (DateiStream != null)
+				DateiStream.Close();
+		}
+
+		public virtual Hashtable InterestingStreamPoints
+		{
+			get { return this.interestingStreamPoints; }
+		}
+	}
+}

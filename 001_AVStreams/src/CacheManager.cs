@@ -1,0 +1,16 @@
+using System.Collections;
+using StringResources;
+
+
+namespace AVStreams
+{
+	#region WrapperClass
+	internal class CacheManager
+    {
+        /// <summary>
+        /// Static and shared by every user of the cache.
+        /// </summary>
+        internal static Hashtable Entries;
+    }
+    #endregion
+}
