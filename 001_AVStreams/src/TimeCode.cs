@@ -1,4 +1,4 @@
-namespace AVStreams
+namespace Zenrario.Common
 {
 	/// <summary>
 	/// Timecode object storing time information.

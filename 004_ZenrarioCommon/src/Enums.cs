@@ -19,9 +19,9 @@ namespace Zenrario.Common
 	public enum FrameType
 	{
 		unknown = 0,
-		IFrame,
-		PFrame,
-		BFrame,
+		I,
+		P,
+		B,
 	}
 
     public enum SequenceEndAction

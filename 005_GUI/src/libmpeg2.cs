@@ -65,7 +65,7 @@ namespace GUI
                     }
                     else
                     {
-                        fallbackPos = videoStream.CalculatePrevFramePos(Position, FrameType.I_FRAME);
+                        fallbackPos = videoStream.CalculatePrevFramePos(Position, FrameType.I);
                     }
 
                     Mpeg12Object obj = videoStream.GetPrevMpeg12Object(typeof(Sequence), videoStream.GetPicture(fallbackPos));

@@ -441,11 +441,11 @@ namespace GUI.MainForm
 			// steps to the previous B-frame.
 			if(!Settings.CurrentSettings.EncodeMode)
 			{
-				newpos = ((Mpeg12Video)State.CurrentCutOut.VideoStream).CalculatePrevFramePos(State.CurrentCutOut.EndFrame, FrameType.IFrame);
+				newpos = ((Mpeg12Video)State.CurrentCutOut.VideoStream).CalculatePrevFramePos(State.CurrentCutOut.EndFrame, FrameType.I);
 			}
 			else
 			{
-				newpos = ((Mpeg12Video)State.CurrentCutOut.VideoStream).CalculatePrevFramePos(State.CurrentCutOut.EndFrame, FrameType.BFrame);
+				newpos = ((Mpeg12Video)State.CurrentCutOut.VideoStream).CalculatePrevFramePos(State.CurrentCutOut.EndFrame, FrameType.B);
 			}
 
             // Measured against the end frame before it is changed, so the player can be moved by
@@ -472,12 +472,12 @@ namespace GUI.MainForm
 			// to the next B-frame.
 			if(!Settings.CurrentSettings.EncodeMode)
 			{
-				newpos = ((Mpeg12Video)State.CurrentCutOut.VideoStream).CalculateNextFramePos(State.CurrentCutOut.EndFrame, FrameType.IFrame);
+				newpos = ((Mpeg12Video)State.CurrentCutOut.VideoStream).CalculateNextFramePos(State.CurrentCutOut.EndFrame, FrameType.I);
 			}
 
 			else
 			{
-				newpos = ((Mpeg12Video)State.CurrentCutOut.VideoStream).CalculateNextFramePos(State.CurrentCutOut.EndFrame, FrameType.BFrame);
+				newpos = ((Mpeg12Video)State.CurrentCutOut.VideoStream).CalculateNextFramePos(State.CurrentCutOut.EndFrame, FrameType.B);
 			}
 
 			int movement = newpos - State.CurrentCutOut.EndFrame;

@@ -147,17 +147,17 @@ namespace GUI.MainForm
                 return;
             // When the dragged position already lands on an I-frame, it is kept as is; otherwise
             // it snaps to the next or previous I-frame in the drag direction.
-            if (((BasicVideoStream)State.VideoStream).GetPicture(pos).picture_coding_type == (int)FrameType.IFrame)
+            if (((BasicVideoStream)State.VideoStream).GetPicture(pos).picture_coding_type == (int)FrameType.I)
                 return;
             if (pos > oldpos)
             {
                 // Next frame
-                pos = State.VideoStream.CalculateNextFramePos(pos, FrameType.IFrame);
+                pos = State.VideoStream.CalculateNextFramePos(pos, FrameType.I);
             }
             else if (pos < oldpos)
             {
                 // Previous frame
-                pos = State.VideoStream.CalculatePrevFramePos(pos, FrameType.IFrame);
+                pos = State.VideoStream.CalculatePrevFramePos(pos, FrameType.I);
             }
             videoScroller.Value = pos;
         }
