@@ -34,19 +34,20 @@ namespace GUI {
 				}
 
 				if (currentPosition >= state.VideoStream.PicturesCount) {
-					// Nothing to search past the last picture. Return is not called here.
+					// Nothing to search past the last picture.
+					Return(false, null);
 					return;
 				}
 
 				FrameInfoStruct fis;
 				byte[] sourceData= null;
 
-				VideoDecoder.GetPicture(currentCutOutFrame.VideoStream, Configuration.ConversionType.CONVERT_TO_RGB24, currentCutOutFrame.EndFrame, out fis, out sourceData);
+				VideoDecoder.GetPicture(currentCutOutFrame.VideoStream, Configuration.ConversionType.__yv12, currentCutOutFrame.EndFrame, out fis, out sourceData);
 
 				resultPosition= currentPosition;
     
 				decimal bestDifference= Decimal.MaxValue;
-				using (VideoDecoder vd= VideoDecoder.Create(state.VideoStream, Configuration.ConversionType.CONVERT_TO_RGB24)) {
+				using (VideoDecoder vd= VideoDecoder.Create(state.VideoStream, Configuration.ConversionType.__yv12)) {
 					vd.GoToFrame(currentPosition);
 					// The search stops one before the last picture. At 2 s and 25 fps it checks at
 					// most 50 frames.
