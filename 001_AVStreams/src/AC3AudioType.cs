@@ -1,6 +1,6 @@
 using System;
 
-namespace AVStreams
+namespace Zenrario.AVStreams
 {
 	/// <summary>
 	/// AC-3 syncframe header fields and the lookup tables that decode them.

@@ -1,7 +1,8 @@
 using System;
 using System.IO;
+using Zenrario.Common;
 
-namespace AVStreams
+namespace Zenrario.AVStreams
 {
 	/// <summary>
 	/// Base for a single audio frame: position, length and timing; sorts by absolute frame time.
@@ -116,7 +117,7 @@ namespace AVStreams
 					{
 						//Mpeg audio
 						MpegAudioType mp = new MpegAudioType();
-						MpegAudio.ParseAudioHeader(startOfFile, startPos + 1, mp);
+						Mpeg12Audio.ParseAudioHeader(startOfFile, startPos + 1, mp);
 						if (mp.FrameLength > 0 && startPos + mp.FrameLength + 1 < count &&
 							((((UInt32)startOfFile[startPos + mp.FrameLength] << 8) + startOfFile[startPos + 1 + mp.FrameLength] & 0xFFE0) == 0xFFE0))
 						{
@@ -202,7 +203,7 @@ namespace AVStreams
 				case AudioMode.AC3:
 					return new AC3Audio();//AC3
 				case AudioMode.Mpeg:
-					return new MpegAudio();//Mpeg audio
+					return new Mpeg12Audio();//Mpeg audio
 				case AudioMode.PCM:
 					return new PCMAudio();//PCM audio
 				case AudioMode.DTS14:

@@ -1,7 +1,9 @@
 using System.IO;
 using System.Collections;
+using System.Diagnostics;
+using System.Threading;
 
-namespace AVStreams
+namespace Zenrario.AVStreams
 {
 	/// <summary>
 	/// Base for streams read from a source file and cut into segments; the source is either a
@@ -14,14 +16,92 @@ namespace AVStreams
 		protected FileBuffer BufferStream;
 		private bool useBuffer = false;
 		protected Hashtable interestingStreamPoints;
-		
+		protected IProcessInformation pi;
+		private int lastPercentage = -1;
+		private static volatile bool keepRunning = true;
+		private static int cpuLoad = 95;
+		private static readonly Stopwatch loopWatch = Stopwatch.StartNew();
 
-		public string progress_description = "";
-		public decimal progress_percentage = 0;
-		
+		/// <summary>
+		/// Pushes the text to pi, if one is set.
+		/// </summary>
+		protected internal string progress_description
+		{
+			set
+			{
+				lastPercentage = -1;
+				if (pi != null) pi.ProgressDescription = value;
+			}
+		}
+
+		/// <summary>
+		/// Pushes the value to pi only when its whole percent changes; -1 (unknown) is not pushed.
+		/// </summary>
+		protected internal decimal progress_percentage
+		{
+			set
+			{
+				int v = (int)value;
+				if (pi != null && v >= 0 && v != lastPercentage)
+				{
+					lastPercentage = v;
+					pi.PercentageComplete = value;
+				}
+			}
+		}
+
+		/// <summary>
+		/// Global cancel flag; false makes ManageLoop stop every running loop.
+		/// </summary>
+		public static bool KeepRunning
+		{
+			get { return keepRunning; }
+			set { keepRunning = value; }
+		}
+
+		/// <summary>
+		/// Share of the time (percent) that loops calling ManageLoop may work.
+		/// </summary>
+		public static int CpuLoad
+		{
+			set { cpuLoad = value; }
+		}
+
+		/// <summary>
+		/// Called once per loop step: after each 100 ms of work it sleeps so that the work takes
+		/// CpuLoad percent of the time. false means stop.
+		/// </summary>
+		public static bool ManageLoop()
+		{
+			long worked = loopWatch.ElapsedMilliseconds;
+			if (worked >= 100)
+			{
+				if (cpuLoad > 0 && cpuLoad < 100)
+					Thread.Sleep((int)(System.Math.Min(worked, 200) * (100 - cpuLoad) / cpuLoad));
+				loopWatch.Reset();
+				loopWatch.Start();
+			}
+			return keepRunning;
+		}
+
 		public abstract void CreateIndex(string FileName);
 
-		public abstract void Cut(FileStream fs, int start, int end, CutParameter cr);
+		/// <summary>
+		/// Indexes FileName, reporting progress to pi (may be null) and stopping when KeepRunning
+		/// turns false.
+		/// </summary>
+		public void CreateIndex(string FileName, IProcessInformation pi)
+		{
+			this.pi = pi;
+			CreateIndex(FileName);
+		}
+
+		public abstract AVStreamWriter CreateWriter(string FileName);
+
+		/// <summary>
+		/// Appends pictures/samples start to end to the writer; progress goes to the writer's PI.
+		/// </summary>
+		public abstract void Cut(AVStreamWriter fs, int start, int end);
 		public abstract string IsCutInPoint(int pos, decimal fps);
 		public abstract string IsCutOutPoint(int pos, decimal fps);
 
@@ -50,7 +130,7 @@ namespace AVStreams
 		/// Copies bytes AnfangsAdr through EndAdr inclusive from DateiStream to fs, so it needs the
 		/// unbuffered source.
 		/// </summary>
-		protected virtual void CopySegment(FileStream fs, long AnfangsAdr, long EndAdr)
+		protected virtual void CopySegment(AVStreamWriter fs, long AnfangsAdr, long EndAdr)
 		{
 			// Anfangsadresse muss im Stream sein
 			// Endadresse kann darüber hinausgehen
@@ -67,6 +147,8 @@ namespace AVStreams
 			//Only copy full packets of the stream
 			while (Rest > DatenBlock.Length)
 			{
+				if (!ManageLoop())
+					return;
 				// Percentage of the inclusive byte range already copied, before this block.
 				progress_percentage = (decimal)100 * (EndAdr - AnfangsAdr + 1 - Rest) / ((decimal)(EndAdr - AnfangsAdr + 1));
 				// Short reads are not checked; the full block is written regardless.

@@ -1,4 +1,4 @@
-namespace AVStreams
+namespace Zenrario.AVStreams
 {
 	/// <summary>
 	/// Base for video streams; subclasses supply picture count and access, and set fps.
@@ -21,6 +21,11 @@ namespace AVStreams
 		}
 
 		public abstract Picture GetPicture(int index);
+
+		/// <summary>
+		/// Replaces the sequence bitrates by the ones measured from the stream.
+		/// </summary>
+		public abstract void RecalcBitrate();
 		
 		protected BasicVideoStream()
 		{

@@ -2,7 +2,7 @@ using System.Collections;
 using StringResources;
 
 
-namespace AVStreams
+namespace Zenrario.AVStreams
 {
 	#region WrapperClass
 	internal class CacheManager

@@ -1,6 +1,7 @@
 using System;
+using Zenrario.Common;
 
-namespace AVStreams
+namespace Zenrario.AVStreams
 {
 	/// <summary>
 	/// Settings and running state shared across the calls of one cut.
@@ -13,7 +14,9 @@ namespace AVStreams
 		public decimal avg_bitrate = 0;
 		public int sequenceCount = 0;
 		public int pictures_written = 0;
-		public Mpeg2Video.EncodePartDelegate partEncoder = null;
+		public Mpeg12Video.EncodePartDelegate partEncoder = null;
+		public IVideoEncoder videoEncoder = null;
+		public short newAspectRatio = 0;
 		public bool first_call = false;
 		public bool last_call = false;
 

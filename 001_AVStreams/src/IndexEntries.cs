@@ -1,4 +1,4 @@
-namespace AVStreams
+namespace Zenrario.AVStreams
 {
 	/// <summary>
 	/// Results of a cached store lookup.

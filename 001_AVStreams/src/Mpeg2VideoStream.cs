@@ -1,11 +1,12 @@
 using System;
 using System.IO;
+using Zenrario.Common;
 
-namespace AVStreams
+namespace Zenrario.AVStreams
 {
-	public class Mpeg2Video:BasicVideoStream, IDisposable
+	public class Mpeg12Video:BasicVideoStream, IDisposable
 	{
-		public delegate string EncodePartDelegate(Mpeg2Video videoStream, int startFrame, int endFrame);
+		public delegate string EncodePartDelegate(Mpeg12Video videoStream, int startFrame, int endFrame);
 
 		#region Private Member
 
@@ -21,7 +22,7 @@ namespace AVStreams
 
 		#region Class constructor
 
-		static Mpeg2Video()
+		static Mpeg12Video()
 		{
 			startcode = new byte[] {0x00, 0x00, 0x01};
 
@@ -102,30 +103,30 @@ namespace AVStreams
 
 		#region Constructor
 
-		public Mpeg2Video()
+		public Mpeg12Video()
 		{
 		}
 
 		#endregion
 
-		#region Overloaded functions GetNextMpeg2Objects and GetPrevMepg2Objects
+		#region Overloaded functions GetNextMpeg12Objects and GetPrevMepg2Objects
 
-		private Mpeg2Object GetNextMpeg2Object(Mpeg2Object current)
+		private Mpeg12Object GetNextMpeg12Object(Mpeg12Object current)
 		{
 			return VideoIndex.IndexList.GetNextMpeg2Object(null, current, false);
 		}
 
-		public Mpeg2Object GetNextMpeg2Object(System.Type t, Mpeg2Object current)
+		public Mpeg12Object GetNextMpeg12Object(System.Type t, Mpeg12Object current)
 		{
 			return VideoIndex.IndexList.GetNextMpeg2Object(t, current, false);
 		}
 
-		private Mpeg2Object GetPrevMpeg2Object(Mpeg2Object current)
+		private Mpeg12Object GetPrevMpeg12Object(Mpeg12Object current)
 		{
 			return VideoIndex.IndexList.GetPrevMpeg2Object(null, current, false);
 		}
 
-		public Mpeg2Object GetPrevMpeg2Object(System.Type t, Mpeg2Object current)
+		public Mpeg12Object GetPrevMpeg12Object(System.Type t, Mpeg12Object current)
 		{
 			return VideoIndex.IndexList.GetPrevMpeg2Object(t, current, false);
 		}
@@ -139,7 +140,7 @@ namespace AVStreams
 			// start of Cut, return at once.
 			if (usedFile != "") return;
 			usedFile = FileName;
-			CachedStoreResult result = IndexContainer.Deserialize(FileName, ref progress_description, ref progress_percentage, out VideoIndex);
+			CachedStoreResult result = IndexContainer.Deserialize(FileName, this, out VideoIndex);
 			if (result == CachedStoreResult.idd)
 			{
 				// A cached index without a terminating SequenceEnd gets one at the file length, so
@@ -160,23 +161,23 @@ namespace AVStreams
 					progress_description = StringResources.Resource.CurrentResource["~SCANNING_VIDEO"];
 					VideoIndex = new IndexContainer();
 					VideoIndex.rescanNeeded = false;
-					while (!BufferStream.IsEOF && NextStartCode(BufferStream))
+					while (!BufferStream.IsEOF && NextStartCode(BufferStream) && ManageLoop())
 					{
 						progress_percentage = (decimal)100*BufferStream.Position/BufferStream.Length;
-						Mpeg2Object m2o = null;
+						Mpeg12Object m2o = null;
 						if (!BufferStream.IsEOF)
 							switch (BufferStream.ReadByte())
 							{
-								case MpegVideoConst.PictureStartCode:
+								case Mpeg12VideoConst.PictureStartCode:
 									m2o = new Picture();
 									break;
-								case MpegVideoConst.SequenceStartCode:
+								case Mpeg12VideoConst.SequenceStartCode:
 									m2o = new Sequence();
 									break;
-								case MpegVideoConst.SequenceEndCode:
+								case Mpeg12VideoConst.SequenceEndCode:
 									m2o = new SequenceEnd();
 									break;
-								case MpegVideoConst.GroupStartCode:
+								case Mpeg12VideoConst.GroupStartCode:
 									m2o = new GOP();
 									break;
 							}
@@ -195,6 +196,9 @@ namespace AVStreams
 							VideoIndex.IndexList.Add(m2o);
 						}
 					}
+					// A cancelled scan leaves the index incomplete; it is neither finished nor cached.
+					if (!KeepRunning)
+						return;
 					if (VideoIndex.IndexList.Count == 0)
 					{
 						throw new ApplicationException(StringResources.Resource.CurrentResource.FormatMessage("UNKNOWN_VIDEO_FORMAT", FileName));
@@ -216,7 +220,7 @@ namespace AVStreams
 			// umsortieren
 			VideoIndex.IndexList.CreatePictureDecoderOrder();
 			VideoIndex.IndexList.Open(FileName);
-			fps = MpegVideoConst.MpegFrameRate[Sequence0.frame_rate_code];
+			fps = Mpeg12VideoConst.MpegFrameRate[Sequence0.frame_rate_code];
 			
 			// forward interesting stream points
 			if(result != CachedStoreResult.idd)
@@ -235,9 +239,9 @@ namespace AVStreams
 							DateTime dt = Helper.FramesToTime(pic.abs_picture_number, FramesPerSecond);
 							string[] ratioInfo;
 							if (Sequence0.sequence_extension_exist)
-								ratioInfo = MpegVideoConst.Mpeg2RatioInfo;
+								ratioInfo = Mpeg12VideoConst.Mpeg2RatioInfo;
 							else
-								ratioInfo = MpegVideoConst.Mpeg1RatioInfo;
+								ratioInfo = Mpeg12VideoConst.Mpeg1RatioInfo;
 							string displayText = String.Format("Video ratio: {0} -> {1}", ratioInfo[prevratio], ratioInfo[pactseq.aspect_ratio_information]);
 							interestingStreamPoints[dt] = displayText;
 							prevratio = pactseq.aspect_ratio_information;
@@ -247,7 +251,21 @@ namespace AVStreams
 			} 
 		}
 
-		public override void Cut(System.IO.FileStream fs, int start, int end, CutParameter cr)
+		public override AVStreamWriter CreateWriter(string FileName)
+		{
+			return new Mpeg12StreamWriter(FileName, this);
+		}
+
+		/// <summary>
+		/// Appends pictures start to end (display order) to w, which must come from CreateWriter.
+		/// </summary>
+		public override void Cut(AVStreamWriter w, int start, int end)
+		{
+			pi = w.PI;
+			Cut((Mpeg12StreamWriter)w, start, end, ((Mpeg12StreamWriter)w).cr);
+		}
+
+		private void Cut(Mpeg12StreamWriter fs, int start, int end, CutParameter cr)
 		{
 			progress_percentage = 0;
 			CreateIndex(usedFile);
@@ -268,11 +286,11 @@ namespace AVStreams
 					p = VideoIndex.IndexList.PictureDecoderOrder(i);
 				}
 
-				Mpeg2Object mpeg2cutleft = GetPrevMpeg2Object(p);
-				mpeg2cutleft = GetPrevMpeg2Object(mpeg2cutleft);
+				Mpeg12Object mpeg2cutleft = GetPrevMpeg12Object(p);
+				mpeg2cutleft = GetPrevMpeg12Object(mpeg2cutleft);
 				if (!(mpeg2cutleft is Sequence))
 				{
-					Mpeg2Object next = GetNextMpeg2Object(Sequence0);
+					Mpeg12Object next = GetNextMpeg12Object(Sequence0);
 					CopySegment(fs, Sequence0.adress, next.adress-1);
 					if (cr.max_bitrate < Sequence0.bit_rate_value)
 						cr.avg_bitrate = cr.max_bitrate = Sequence0.bit_rate_value;
@@ -281,11 +299,11 @@ namespace AVStreams
 					nseq.adress = 0;
 					nseq.aspect_ratio_information = Sequence0.aspect_ratio_information;
 					cr.resultIndex.IndexList.Add(nseq);
-					mpeg2cutleft = GetNextMpeg2Object(mpeg2cutleft);
+					mpeg2cutleft = GetNextMpeg12Object(mpeg2cutleft);
 				}
 			
 			
-				Mpeg2Object mpeg2cutleft1 = mpeg2cutleft;
+				Mpeg12Object mpeg2cutleft1 = mpeg2cutleft;
 				p = VideoIndex.IndexList.PictureDecoderOrder(end);
 				int posAbsolut = end;
 				// Trailing B pictures at the out point are dropped from the copy and handed to
@@ -294,12 +312,12 @@ namespace AVStreams
 				{
 					p = VideoIndex.IndexList.PictureDecoderOrder(--posAbsolut);
 				}
-				Mpeg2Object mpegcutright = p;
+				Mpeg12Object mpegcutright = p;
 				// Advances past the B pictures that follow the anchor in stream order, because
 				// they display before it and belong to the copied range.
 				do
 				{
-					mpegcutright = GetNextMpeg2Object(mpegcutright);
+					mpegcutright = GetNextMpeg12Object(mpegcutright);
 
 				} while( (mpegcutright is Picture) && ((Picture)mpegcutright).picture_coding_type == MpegFrameTypes.B_Frame );
 
@@ -318,8 +336,20 @@ namespace AVStreams
 				{
 					EncodePart(posAbsolut+1, end, cr, fs);
 				}
-				// Sequence-end code, picture reordering and bitrate rewriting happen only on the
-				// final call. Nested EncodePart calls set last_call false so they skip this.
+			}
+			finally
+			{
+				CloseSource();
+			}
+		}
+
+		/// <summary>
+		/// Closing work of a writer (Mpeg12StreamWriter.Close sets last_call): sequence-end code,
+		/// picture reordering, bitrate and aspect-ratio rewriting.
+		/// </summary>
+		internal void CloseCut(Mpeg12StreamWriter fs, CutParameter cr)
+		{
+			pi = fs.PI;
 				if(cr.last_call)
 				{
 					if(cr.sequenceEndCode == SequenceEndAction.EOF)
@@ -341,16 +371,13 @@ namespace AVStreams
 							WriteBitrate(fs, 0, (int) cr.avg_bitrate);
 							break;
 					}
+					if(cr.newAspectRatio != 0)
+						WriteAspectRatio(fs, cr);
 				}
-			}
-			finally
-			{
-				CloseSource();
-			}
 		}
 
 	
-		private void TransferMpegObjects(System.IO.FileStream fs, Mpeg2Object startObject, Mpeg2Object endObject, CutParameter cr)
+		private void TransferMpegObjects(Mpeg12StreamWriter fs, Mpeg12Object startObject, Mpeg12Object endObject, CutParameter cr)
 		{
 			int bufferSize = 1024*512;
 			byte[] buf = new byte[bufferSize];
@@ -362,10 +389,12 @@ namespace AVStreams
 			System.Collections.Stack breakIndex = new System.Collections.Stack();
 
 			DateiStream.Seek(startObject.adress, SeekOrigin.Begin);
-			Mpeg2Object current_mpeg2 = startObject;
-			Mpeg2Object next_mpeg2 = null;
+			Mpeg12Object current_mpeg2 = startObject;
+			Mpeg12Object next_mpeg2 = null;
 			while (current_mpeg2 != endObject)
 			{
+				if (!ManageLoop())
+					return;
 				if (breakIndex.Count > 0)
 				{
 					BreakObject t = (BreakObject) breakIndex.Peek();
@@ -391,7 +420,7 @@ namespace AVStreams
 				{
 					next_mpeg2 = VideoIndex.IndexList.GetNextMpeg2Object(null, current_mpeg2, true);
 				}
-				Mpeg2Object newWritten = null;
+				Mpeg12Object newWritten = null;
 				int dataLength;
 				// A frame picture with a second field spans only up to that field; the field is
 				// then written as its own object.
@@ -520,7 +549,7 @@ namespace AVStreams
 						if (currentGOPAvailable && firstLeftABS != 0 && p.picture_coding_type == MpegFrameTypes.B_Frame)
 						{
 							// search first I or P Frame
-							Mpeg2Object t = current_mpeg2;
+							Mpeg12Object t = current_mpeg2;
 							do 
 							{
 								t = VideoIndex.IndexList.GetNextMpeg2Object(null, t, true);
@@ -603,7 +632,7 @@ namespace AVStreams
 		}
 
 		/// <returns>null when no reencoding is necessary</returns>
-		private BreakObject CheckCompliance(Sequence currentSequence, Mpeg2Object startObject, Mpeg2Object endObject, CutParameter cutParam, bool closeNextGOP)
+		private BreakObject CheckCompliance(Sequence currentSequence, Mpeg12Object startObject, Mpeg12Object endObject, CutParameter cutParam, bool closeNextGOP)
 		{
 			Picture tmpPic = null;
 			int abs;
@@ -664,9 +693,9 @@ namespace AVStreams
 			return result;
 		}
 
-		private bool AddRightLimit(BreakObject result, ref Sequence currentSequence, Mpeg2Object endObject, decimal maxBitrate)
+		private bool AddRightLimit(BreakObject result, ref Sequence currentSequence, Mpeg12Object endObject, decimal maxBitrate)
 		{
-			Mpeg2Object tempObject = VideoIndex.IndexList.GetNextMpeg2Object(typeof(Sequence), currentSequence, true);
+			Mpeg12Object tempObject = VideoIndex.IndexList.GetNextMpeg2Object(typeof(Sequence), currentSequence, true);
 			if (tempObject == null)
 				tempObject = VideoIndex.IndexList.GetNextMpeg2Object(typeof(SequenceEnd), currentSequence, true);
 			Picture tmpPic = null;
@@ -703,11 +732,14 @@ namespace AVStreams
 			return (currentSequence != null && currentSequence.adress < endObject.adress && currentSequence.BitrateKbps > maxBitrate);
 		}
 
-		private void EncodePart(int left, int right, CutParameter cr, System.IO.FileStream fs)
+		private void EncodePart(int left, int right, CutParameter cr, Mpeg12StreamWriter fs)
 		{
-			string tmpFileName = cr.partEncoder(this, left, right);
-			Mpeg2Video mv = new Mpeg2Video();
-			mv.CreateIndex(tmpFileName);
+			if (!ManageLoop())
+				return;
+			cr.videoEncoder.AddFrames(this, left, right, fs.PI);
+			string tmpFileName = cr.videoEncoder.Encode();
+			Mpeg12Video mv = new Mpeg12Video();
+			mv.CreateIndex(tmpFileName, fs.PI);
 			// The nested cut works on a copy of the parameters with final-call work and compliance
 			// checks off. The counters are copied back so bitrate and picture numbering continue.
 			CutParameter newParam = (CutParameter)cr.Clone();
@@ -733,13 +765,13 @@ namespace AVStreams
 			Picture p = VideoIndex.IndexList.PictureDecoderOrder(pos);
 			if (p.picture_coding_type != MpegFrameTypes.I_Frame) 
 				return "No I-Frame";
-			Mpeg2Object mpeg2 = GetPrevMpeg2Object(p);
+			Mpeg12Object mpeg2 = GetPrevMpeg12Object(p);
 			if (!(mpeg2 is GOP)) 
 				return "No GOP in front of I-Frame";
 
 			if (Sequence0.sequence_extension_exist)
 			{
-				mpeg2 = GetPrevMpeg2Object(mpeg2);
+				mpeg2 = GetPrevMpeg12Object(mpeg2);
 				if (!(mpeg2 is Sequence)) 
 					return "No Sequence in front of I-Frame";
 			}
@@ -783,6 +815,21 @@ namespace AVStreams
 			return VideoIndex.IndexList.PictureDecoderOrder(index);
 		}
 
+		/// <summary>
+		/// Like GetPicture, but clamps index into the stream and returns the picture parsed.
+		/// </summary>
+		public Picture GetPictureSecure(int index)
+		{
+			Picture p = VideoIndex.IndexList.PictureDecoderOrder(Math.Max(0, Math.Min(index, PicturesCount - 1)));
+			VideoIndex.IndexList.EnsureMpeg2Object(p);
+			return p;
+		}
+
+		public void AddInterestingPoint(int frameNr, string text)
+		{
+			interestingStreamPoints[Helper.FramesToTime(frameNr, FramesPerSecond)] = text;
+		}
+
 		public Sequence Sequence0
 		{
 			get
@@ -803,13 +850,13 @@ namespace AVStreams
 
 		public override long CalculateLength(int start, int end)
 		{
-			Mpeg2Object p = VideoIndex.IndexList.PictureDecoderOrder(start);
-			Mpeg2Object m = VideoIndex.IndexList.PictureDecoderOrder(end);
-			m = GetNextMpeg2Object(m);
+			Mpeg12Object p = VideoIndex.IndexList.PictureDecoderOrder(start);
+			Mpeg12Object m = VideoIndex.IndexList.PictureDecoderOrder(end);
+			m = GetNextMpeg12Object(m);
 			return m.adress - p.adress;
 		}
 		
-		public void EnsureExtendedData(Mpeg2Object m2o)
+		public void EnsureExtendedData(Mpeg12Object m2o)
 		{
 			VideoIndex.IndexList.EnsureExtendedData(m2o);
 		}
@@ -818,7 +865,7 @@ namespace AVStreams
 
 		#region Private functions RecalcBitrate-functions
 
-		private void WriteBitrate(FileStream fs, long adress, int bitrate_value)
+		private void WriteBitrate(Mpeg12StreamWriter fs, long adress, int bitrate_value)
 		{
 			fs.Seek(adress, SeekOrigin.Begin);
 			byte[] tmp = new byte[11];
@@ -835,6 +882,23 @@ namespace AVStreams
 			fs.Write(tmp, 0, 11);
 		}
 
+		/// <summary>
+		/// Sets aspect_ratio_information (high nibble of header byte 7) in every written sequence.
+		/// </summary>
+		private void WriteAspectRatio(Mpeg12StreamWriter fs, CutParameter cr)
+		{
+			byte[] tmp = new byte[1];
+			for (Sequence p = cr.resultIndex.IndexList.FirstObject as Sequence; p != null; p = (Sequence) cr.resultIndex.IndexList.GetNextMpeg2Object(typeof(Sequence), p, true))
+			{
+				fs.Seek(p.adress + 7, SeekOrigin.Begin);
+				fs.Read(tmp, 0, 1);
+				tmp[0] = (byte) ((tmp[0] & 0x0f) | (cr.newAspectRatio << 4));
+				fs.Seek(p.adress + 7, SeekOrigin.Begin);
+				fs.Write(tmp, 0, 1);
+				p.aspect_ratio_information = cr.newAspectRatio;
+			}
+		}
+
 		#endregion
 
 		#region Public Methode Dispose
@@ -843,12 +907,12 @@ namespace AVStreams
 			if (VideoIndex != null) VideoIndex.IndexList.Close();
 		}
 
-		public void RecalcBitrate()
+		public override void RecalcBitrate()
 		{
 			VideoIndex.IndexList.RecalculateBitrate();
 		}
 
-		private void RecalcBitrate(FileStream fs, CutParameter cr)
+		private void RecalcBitrate(Mpeg12StreamWriter fs, CutParameter cr)
 		{
 			cr.resultIndex.IndexList.RecalculateBitrate();
 			cr.max_bitrate = 0;
@@ -909,7 +973,7 @@ namespace AVStreams
 	}
 
 	#region Konstanten
-	public class MpegVideoConst
+	public class Mpeg12VideoConst
 	{
 		public const byte PictureStartCode = 0x00;
 		public const byte UserDataStartCode = 0xb2;
@@ -923,11 +987,14 @@ namespace AVStreams
 		public const byte PictureCodingExtensionID = 8;
 		public static readonly string[] Mpeg2RatioInfo;
 		public static readonly string[] Mpeg1RatioInfo;
+		// Display width/height per aspect_ratio_information; -1 where the code fixes no display ratio.
+		public static readonly decimal[] Mpeg2RatioValue = {-1, -1, 4/3M, 16/9M, 2.21M, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1};
+		public static readonly decimal[] Mpeg1RatioValue = {-1, -1, -1, 16/9M, -1, -1, 16/9M, -1, 4/3M, -1, -1, -1, 4/3M, -1, -1, -1};
 		public static readonly decimal[] MpegFrameRate;
 
 		#region Class Constructor
 		// static constructor
-		static MpegVideoConst()
+		static Mpeg12VideoConst()
 		{
 			Mpeg2RatioInfo = new string[] {"forbidden", 
 											"1:1", 

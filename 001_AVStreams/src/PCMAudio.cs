@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 
-namespace AVStreams
+namespace Zenrario.AVStreams
 {
 	/// <summary>
 	/// Reads a canonical PCM WAVE file: the format and data chunks must lie in the first 64 KiB,
@@ -175,13 +175,14 @@ namespace AVStreams
             base.CreateIndex(FileName);
 		}
 
-		public override void Cut(FileStream fs, int start, int end, CutParameter cr)
+		public override void Cut(AVStreamWriter fs, int start, int end)
 		{
+			pi = fs.PI;
             progress_percentage = 0;
 
-			// On the first call the header is written with zero sizes; the last call patches them
+			// An empty writer gets the header with zero sizes; PCMStreamWriter.Close patches them
 			// once the data length is known.
-			if (cr.first_call)
+			if (fs.Length == 0)
 			{
 				//Write header
 				MemoryStream ms = new MemoryStream();
@@ -201,36 +202,18 @@ namespace AVStreams
 				bw.Write(PCMAudio.Subchunk2ID);
 				bw.Write((uint)0);
 
-				ms.WriteTo(fs);
+				ms.WriteTo(fs.BaseStream);
 			}
 
 			OpenSource(usedFile, false);
 			// The end offset is inclusive, so the last sample's full block is copied.
 			CopySegment(fs, (long)GetSample(start).Position, (long)GetSample(end).Position + GetSample(end).FrameLength - 1);
 			CloseSource();
+		}
 
-			if (cr.last_call)
-			{
-				// The header written above is 44 bytes, so what follows is data; e.g. output
-				// ending at 1044 gives a data size of 1000.
-				uint size = (uint)fs.Position - 44;
-				MemoryStream ms = new MemoryStream();
-				
-				BinaryWriter bw = new BinaryWriter(ms);
-
-				fs.Seek(40, SeekOrigin.Begin);
-				
-				bw.Write(size);
-				ms.WriteTo(fs);
-
-				fs.Seek(4, SeekOrigin.Begin);
-				bw.BaseStream.Seek(0, SeekOrigin.Begin);
-
-				// RIFF ChunkSize is 36 plus the data size, the header bytes that follow the size
-				// field.
-				bw.Write(size+36);
-				ms.WriteTo(fs);
-			}
+		public override AVStreamWriter CreateWriter(string FileName)
+		{
+			return new PCMStreamWriter(FileName);
 		}
 
 		public override string IsCutInPoint(int pos, decimal fps)

@@ -1,15 +1,15 @@
 using System;
 using System.IO;
 
-namespace AVStreams
+namespace Zenrario.AVStreams
 {
 	/// <summary>
 	/// InputStream fuer Mpeg-Audio-Dateien
 	/// </summary>
-	public class MpegAudio : BasicAudioStream
+	public class Mpeg12Audio : BasicAudioStream
 	{
 		#region ctor
-		public MpegAudio()
+		public Mpeg12Audio()
 		{
 		}
 
@@ -77,7 +77,7 @@ namespace AVStreams
 				case 3:	// 11 MPEG-1 
 					if(Audioheader.Layer == 3) // LayerI
 					{
-						framesize = (12*Audioheader.Bitrate/(decimal)Audioheader.Samplerate+ (Audioheader.padding_bit ? 1 : 0))*4;
+						framesize = (Math.Floor(12*Audioheader.Bitrate/(decimal)Audioheader.Samplerate)+ (Audioheader.padding_bit ? 1 : 0))*4;
 					}
 					else
 					{
@@ -90,11 +90,12 @@ namespace AVStreams
 				case 2:
 					if(Audioheader.Layer == 3) // LayerI
 					{
-						framesize = ((6*Audioheader.Bitrate/(decimal)Audioheader.Samplerate) + (Audioheader.padding_bit ? 1 : 0))*4;
+						framesize = (Math.Floor(12*Audioheader.Bitrate/(decimal)Audioheader.Samplerate) + (Audioheader.padding_bit ? 1 : 0))*4;
 					}
 					else
 					{
-						framesize = (72*Audioheader.Bitrate/(decimal)Audioheader.Samplerate)+ (Audioheader.padding_bit ? 1 : 0);
+						// Layer II keeps 1152 samples per frame at the lower rates, Layer III has 576.
+						framesize = ((Audioheader.Layer == 2 ? 144 : 72)*Audioheader.Bitrate/(decimal)Audioheader.Samplerate)+ (Audioheader.padding_bit ? 1 : 0);
 					}
 					break;
 			}
@@ -138,7 +139,7 @@ namespace AVStreams
 			// Skips an ID3v2 tag so that its bytes are not mistaken for sync words.
 			BufferStream.SeekRelative(lenID3v2Header);
 
-			while(!BufferStream.IsEOF)
+			while(!BufferStream.IsEOF && ManageLoop())
 			{
 				progress_percentage = (((decimal)BufferStream.Position)*100)/((decimal)BufferStream.Length);
 				try

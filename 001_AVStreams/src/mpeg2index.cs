@@ -5,20 +5,21 @@ using System.Collections;
 using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
+using Zenrario.Common;
 
-namespace AVStreams
+namespace Zenrario.AVStreams
 {
 	/// <summary>
 	/// Base for every indexed start-code object. Here "adress" is the file offset of the object's
 	/// 4-byte start code, so header fields begin at adress+4.
 	/// </summary>
-	public abstract class Mpeg2Object : ICloneable
+	public abstract class Mpeg12Object : ICloneable
 	{
 		[XmlAttribute("adr")] public long adress;
 
 		private bool isCached = false;
 
-		protected Mpeg2Object(){}
+		protected Mpeg12Object(){}
 
 		abstract protected void InternalParse(InputBuffer inBuf);
 
@@ -101,14 +102,14 @@ namespace AVStreams
 
 		public int Compare(object x, object y)
 		{
-			return ((Mpeg2Object)x).adress.CompareTo(((Mpeg2Object)y).adress);
+			return ((Mpeg12Object)x).adress.CompareTo(((Mpeg12Object)y).adress);
 		}
 
 		#endregion
 
 	}
 
-	public partial class Sequence : Mpeg2Object, ICloneable
+	public partial class Sequence : Mpeg12Object, ICloneable
 	{
 
 		[XmlIgnore] public short horizontal_size_value;
@@ -184,7 +185,7 @@ namespace AVStreams
 		}
 	}
 
-	public class SequenceEnd : Mpeg2Object
+	public class SequenceEnd : Mpeg12Object
 	{
 		public SequenceEnd()
 		{
@@ -195,7 +196,7 @@ namespace AVStreams
 		}
 	}
 
-	public class Picture : Mpeg2Object, IComparable
+	public class Picture : Mpeg12Object, IComparable
 	{
 		[XmlAttribute("tempRef")] public short temporal_reference;
 		[XmlAttribute("type")] public short picture_coding_type;
@@ -218,6 +219,23 @@ namespace AVStreams
 		}
 
 		/// <summary>
+		/// "I", "P" or "B"; "" for other coding types.
+		/// </summary>
+		public string PictureType
+		{
+			get
+			{
+				switch (picture_coding_type)
+				{
+					case MpegFrameTypes.I_Frame: return "I";
+					case MpegFrameTypes.P_Frame: return "P";
+					case MpegFrameTypes.B_Frame: return "B";
+				}
+				return "";
+			}
+		}
+
+		/// <summary>
 		/// Reads the picture header, then an optional picture coding extension if one directly
 		/// follows.
 		/// </summary>
@@ -232,7 +250,7 @@ namespace AVStreams
 			temporal_reference = (short)((temp[0] << 2) + ((temp[1] & 192) >> 6));
 			vbv_delay = ((temp[1] & 7) << 13)+(temp[2] << 5) + ((temp[3] & 248) >> 3);
 
-			if(!Mpeg2Video.NextStartCode(inBuf))
+			if(!Mpeg12Video.NextStartCode(inBuf))
 			{
 				return;
 			}
@@ -270,7 +288,7 @@ namespace AVStreams
 		}
 	}
 
-	public class GOP : Mpeg2Object
+	public class GOP : Mpeg12Object
 	{
 		[XmlIgnore] public TimeCode time_code;
 		[XmlIgnore] public bool closed_gop;
@@ -337,29 +355,29 @@ namespace AVStreams
 			}
 		}
 
-		public virtual Mpeg2Object this[int index]
+		public virtual Mpeg12Object this[int index]
 		{
 			get
 			{
-				Mpeg2Object m2o;
+				Mpeg12Object m2o;
 				// Locked because the shared FileBuffer is seeked during parsing.
 				lock(this)
 				{
-					m2o = (Mpeg2Object)base[index];
+					m2o = (Mpeg12Object)base[index];
 					m2o.Parse(fbuf,true);
 				}
 				return m2o;
 			}
 		}
 
-		internal void EnsureMpeg2Object(Mpeg2Object m2o)
+		internal void EnsureMpeg2Object(Mpeg12Object m2o)
 		{
 			lock(this)
 			{
 				m2o.Parse(fbuf,true);
 			}
 		}
-		public void EnsureExtendedData(Mpeg2Object m2o)
+		public void EnsureExtendedData(Mpeg12Object m2o)
 		{
 			lock(this)
 			{
@@ -372,7 +390,7 @@ namespace AVStreams
 		/// result is the next object of exactly that type, not a subclass. getRaw returns the
 		/// object without parsing it.
 		/// </summary>
-		public Mpeg2Object GetNextMpeg2Object(Type t,Mpeg2Object current, bool getRaw)
+		public Mpeg12Object GetNextMpeg2Object(Type t,Mpeg12Object current, bool getRaw)
 		{
 			int idx = BinarySearch(current,Mpeg2Comp)+1;
 			// A BinarySearch result of -1 turns into 0 here and means current was not found.
@@ -392,7 +410,7 @@ namespace AVStreams
 			{
 				if(getRaw)
 				{
-					return (Mpeg2Object) base[idx];
+					return (Mpeg12Object) base[idx];
 				}
 				else
 				{
@@ -402,7 +420,7 @@ namespace AVStreams
 			return null;
 		}
 
-		public Mpeg2Object GetPrevMpeg2Object(Type t,Mpeg2Object current, bool getRaw)
+		public Mpeg12Object GetPrevMpeg2Object(Type t,Mpeg12Object current, bool getRaw)
 		{
 			int idx = BinarySearch(current,Mpeg2Comp)-1;
 			// BinarySearch returned -1, so current is missing.
@@ -423,7 +441,7 @@ namespace AVStreams
 			{
 				if(getRaw)
 				{
-					return (Mpeg2Object) base[idx];
+					return (Mpeg12Object) base[idx];
 				}
 				else
 				{
@@ -433,7 +451,7 @@ namespace AVStreams
 			return null;
 		}
 
-		internal Picture PictureDecoderOrder(int picNumber)
+		public Picture PictureDecoderOrder(int picNumber)
 		{
 			if(picNumber < 0 || picNumber >= PicturesCount)
 			{
@@ -449,7 +467,7 @@ namespace AVStreams
 		/// example, a GOP after 12 pictures with temporal_reference 2 gets 14. The method also
 		/// counts pictures per GOP and sequence, then sorts by that number.
 		/// </summary>
-		internal void CreatePictureDecoderOrder()
+		public void CreatePictureDecoderOrder()
 		{
 			int absOffset = 0,absPicCounter = 0;
 			pictureDecoderOrder = new ArrayList();
@@ -457,7 +475,7 @@ namespace AVStreams
 			GOP currentGOP = null;
 			Sequence currentSequence = null;
 			Picture p;
-			foreach(Mpeg2Object item in this)
+			foreach(Mpeg12Object item in this)
 			{
 				if(item is Sequence)
 				{
@@ -556,21 +574,21 @@ namespace AVStreams
 			return actual_pos;
 		}
 
-		public Mpeg2Object FirstObject
+		public Mpeg12Object FirstObject
 		{
 			// Both First and Last throw on an empty list.
-			get {return base[0] as Mpeg2Object;}
+			get {return base[0] as Mpeg12Object;}
 		}
 
-		public Mpeg2Object LastObject
+		public Mpeg12Object LastObject
 		{
-			get {return base[base.Count-1] as Mpeg2Object;}
+			get {return base[base.Count-1] as Mpeg12Object;}
 		}
 
 		///<summary>
 		///Neue MPEG-Objekte werden added. Bilddaten werden als zwei Felder interpretiert
 		///</summary>
-		public new int Add(Mpeg2Object m2o)
+		public new int Add(Mpeg12Object m2o)
 		{
 			// A field picture (structure other than 3) whose partner is still missing absorbs the
 			// next picture as its second field. The pair then takes one slot, and the index of
@@ -601,12 +619,12 @@ namespace AVStreams
 			if(seq == null)
 				return;
 
-			decimal frameRate = MpegVideoConst.MpegFrameRate[seq.frame_rate_code];
+			decimal frameRate = Mpeg12VideoConst.MpegFrameRate[seq.frame_rate_code];
 			if(seq != null && seq.sequence_extension_exist)
 			{
 				while(seq != null)
 				{
-					Mpeg2Object nextObj = this.GetNextMpeg2Object(typeof(Sequence),seq,true);
+					Mpeg12Object nextObj = this.GetNextMpeg2Object(typeof(Sequence),seq,true);
 					if(nextObj == null)
 					{
 						nextObj = GetNextMpeg2Object(typeof(SequenceEnd),seq,true);
@@ -690,10 +708,10 @@ namespace AVStreams
 				tw.WriteStartDocument();
 				tw.WriteStartElement("IndexContainer",@"http://www.mpegindex.example");
 				tw.WriteElementString("Version",Version);
-				foreach(Mpeg2Object m2o in IndexList)
+				foreach(Mpeg12Object m2o in IndexList)
 				{
 					bool loop;
-					Mpeg2Object innerObj = m2o;
+					Mpeg12Object innerObj = m2o;
 					do 
 					{
 						string tag = "";
@@ -756,7 +774,7 @@ namespace AVStreams
 			}
 		}
 
-		internal static CachedStoreResult Deserialize(string fileName,ref string progress_description, ref decimal progress_percentage, out IndexContainer result)
+		internal static CachedStoreResult Deserialize(string fileName, BasicPacketStream progress, out IndexContainer result)
 		{
 			result = null;
 
@@ -768,8 +786,8 @@ namespace AVStreams
 				{
 					using(FileStream fw = File.Open(infoName,FileMode.Open))
 					{
-						progress_description = StringResources.Resource.CurrentResource["~READING_VIDEO_INDEX"];
-						progress_percentage = -1;
+						progress.progress_description = StringResources.Resource.CurrentResource["~READING_VIDEO_INDEX"];
+						progress.progress_percentage = -1;
 						XmlSerializer xs = new XmlSerializer(typeof(IndexContainer));
 						XmlReaderSettings settings = new XmlReaderSettings();
 						settings.DtdProcessing = DtdProcessing.Prohibit;
@@ -783,7 +801,7 @@ namespace AVStreams
 						result.Version = ic.Version;
 						// Objects are re-added through Mpeg2ObjectList.Add so that field pairs
 						// merge again.
-						foreach(Mpeg2Object m2o in ic.IndexList)
+						foreach(Mpeg12Object m2o in ic.IndexList)
 						{
 							result.IndexList.Add(m2o);
 						}
@@ -811,8 +829,8 @@ namespace AVStreams
 				{
 					using(FileStream fw = File.OpenRead(infoName))
 					{
-						progress_description = StringResources.Resource.CurrentResource["~READING_VIDEO_INDEX"];
-						progress_percentage = 0;
+						progress.progress_description = StringResources.Resource.CurrentResource["~READING_VIDEO_INDEX"];
+						progress.progress_percentage = 0;
 
 						BinaryReader br = new BinaryReader(fw);
 	
@@ -831,7 +849,7 @@ namespace AVStreams
 								// Each record is a type byte and an Int64 address. Picture records
 								// (type 0) add an Int16 temporal reference and a coding-type byte.
 								// Other types carry no payload and are skipped.
-								progress_percentage = (((decimal) (br.BaseStream.Position))*100) / ((decimal)(br.BaseStream.Length));
+								progress.progress_percentage = (((decimal) (br.BaseStream.Position))*100) / ((decimal)(br.BaseStream.Length));
 								mpeg2_Object_Type = br.ReadByte();
 								mpeg2_Object_Adress = br.ReadInt64();
 								switch(mpeg2_Object_Type)
@@ -878,8 +896,8 @@ namespace AVStreams
 	// Hilfsklasse fuer die Parser-Thread
 	internal class BreakObject
 	{
-		public Mpeg2Object stopObject = null;
-		public Mpeg2Object restartObject = null;
+		public Mpeg12Object stopObject = null;
+		public Mpeg12Object restartObject = null;
 		public int copyStart = -1;
 		public int copyStopp = -1;
 	}

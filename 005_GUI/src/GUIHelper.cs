@@ -95,7 +95,7 @@ namespace GUI
 					mediaType = ((Mpeg12Video)bps).Sequence0.sequence_extension_exist?FilterMediaType.MPEG2Video:FilterMediaType.MPEG1Video;
 					break;
 
-				case "MpegAudio":
+				case "Mpeg12Audio":
 					mediaType = FilterMediaType.MPEGAudio;
 					break;
 				
@@ -104,6 +104,7 @@ namespace GUI
 					break;
 				
 				case "DTSAudio":
+				case "DTSAudio14":
 					mediaType = FilterMediaType.DTSAudio;
 					break;
 				
