@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Specialized;
 using Zenrario.AVStreams;
 
 namespace Zenrario.Algorithms
@@ -14,6 +15,15 @@ namespace Zenrario.Algorithms
 		{
 			get { return (CutPoint)base[index]; }
 			set { base[index] = value; }
+		}
+
+		/// <summary>
+		/// Writes the cuts into files named after destFileName. The list that knows the output
+		/// settings (GUI.CutList) overrides it; this base list only computes.
+		/// </summary>
+		public virtual void Cut(string destFileName, bool audioOnly, out StringCollection VideoNames, out StringCollection AudioNames, out StringCollection chapterNames, IProcessInformation pi)
+		{
+			throw new NotSupportedException();
 		}
 
 		/// <summary>
