@@ -1,7 +1,7 @@
 using Zenrario.AVStreams;
 
 using GUI.data;
-using GUI.Configuration;
+using Configuration;
 
 namespace GUI
 {

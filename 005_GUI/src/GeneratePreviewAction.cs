@@ -2,27 +2,28 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using System.Collections;
+using System.Collections.Specialized;
 
 using Zenrario.AVStreams;
 using Zenrario.Algorithms;
 
 using GUI.data;
 
-namespace GUI {
+namespace GUI.Actions {
 	/// <summary>
 	/// Builds preview clips of SecCutPreview seconds around each cut point and appends their files
 	/// to the caller's lists.
 	/// </summary>
 	public class GeneratePreviewAction : ActionObject {
 
-		private System.Collections.ArrayList videoFiles = null;
+		private StringCollection videoFiles = null;
 		private System.Collections.ArrayList audioFiles = null;
-		private Zenrario.Algorithms.CutList cuts;
+		private CutList cuts;
 
 		private bool useLeftMargin;
 		private bool useRightMargin;
 
-		public GeneratePreviewAction(System.Collections.ArrayList videoList, System.Collections.ArrayList audioList, StateController sc, bool leftMargin, bool rightMargin, Zenrario.Algorithms.CutList usedCuts) : base(sc) {
+		public GeneratePreviewAction(StringCollection videoList, System.Collections.ArrayList audioList, StateController sc, bool leftMargin, bool rightMargin, CutList usedCuts) : base(sc) {
 			cuts= usedCuts;
 			videoFiles= videoList;
 			audioFiles= audioList;
@@ -33,15 +34,15 @@ namespace GUI {
 
 		public override void Run() {
 			try {
-				System.Collections.ArrayList vList;
-				System.Collections.ArrayList aList;
-				System.Collections.ArrayList cList;
+				StringCollection vList;
+				StringCollection aList;
+				StringCollection cList;
 
 				string tempName= String.Format("Y{0}", Guid.NewGuid());
 
 				cuts.RecalculateAudioCuts();
 
-				Zenrario.Algorithms.CutList preCut= new Zenrario.Algorithms.CutList();
+				CutList preCut= new CutList();
 				for(int i= 0; i< cuts.Count; i++) {
 					CutPoint currentCut= cuts[i];
 
@@ -50,8 +51,8 @@ namespace GUI {
 					if (i != 0 || useLeftMargin) {
 						preCut.Add(CutPoint.LimitRight(currentCut, Configuration.Settings.CurrentSettings.SecCutPreview));
 
-						preCut.Cut(Path.Combine(Configuration.Settings.CurrentSettings.TempDir, tempName), false, new Mpeg12Video.EncodePartDelegate(CreateVideoDelta), out vList, out aList, out cList, this);
-						videoFiles.AddRange(vList);
+						preCut.Cut(Path.Combine(Configuration.Settings.CurrentSettings.TempDir, tempName), false, out vList, out aList, out cList, this);
+						foreach (string v in vList) videoFiles.Add(v);
 						// Add, not AddRange: the whole audio list goes in as one entry.
 						audioFiles.Add(aList);
 					}
@@ -59,14 +60,14 @@ namespace GUI {
 					// A fresh name and list are needed per clip so each Cut writes separate files.
 					// The LimitLeft part is only cut on the next pass or at the end.
 					tempName= String.Format("Y{0}", Guid.NewGuid());
-					preCut= new Zenrario.Algorithms.CutList();
+					preCut= new CutList();
 					preCut.Add(CutPoint.LimitLeft(currentCut, Configuration.Settings.CurrentSettings.SecCutPreview));
 				}
 
 				// Only the last cut's trailing clip is still pending here.
 				if (useRightMargin) {
-					preCut.Cut(Path.Combine(Configuration.Settings.CurrentSettings.TempDir, tempName), false, new Mpeg12Video.EncodePartDelegate(CreateVideoDelta), out vList, out aList, out cList, this);
-					videoFiles.AddRange(vList);
+					preCut.Cut(Path.Combine(Configuration.Settings.CurrentSettings.TempDir, tempName), false, out vList, out aList, out cList, this);
+					foreach (string v in vList) videoFiles.Add(v);
 					audioFiles.Add(aList);
 				}
 

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 using Zenrario.AVStreams;
 
-namespace GUI {
+namespace GUI.Actions {
 	/// <summary>
 	/// Opens an audio file, with the format detected from the file content.
 	/// </summary>

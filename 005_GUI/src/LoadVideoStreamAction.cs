@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 using Zenrario.AVStreams;
 
-namespace GUI {
+namespace GUI.Actions {
 	public class LoadVideoStreamAction : ActionObject {
 
 		private BasicVideoStream videoStream;

@@ -3,27 +3,28 @@ using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 using System.Collections;
+using System.Collections.Specialized;
 
 using Zenrario.AVStreams;
 using Zenrario.Common;
 
 using GUI.data;
-using GUI.Configuration.data;
+using Configuration.data;
 
-namespace GUI {
+namespace GUI.Actions {
 
 	public class MuxOutputAction : ActionObject {
 		private bool isMpeg2;
 
-		private System.Collections.ArrayList videoFiles;
-		private System.Collections.ArrayList audioFiles;
-		private System.Collections.ArrayList chapterFiles;
+		private StringCollection videoFiles;
+		private StringCollection audioFiles;
+		private StringCollection chapterFiles;
 
 		/// <summary>
 		/// videos must hold at least two entries: index 0 is the video source and index 1 the
 		/// output file.
 		/// </summary>
-		public MuxOutputAction(System.Collections.ArrayList videos,System.Collections.ArrayList audios, System.Collections.ArrayList chapter, bool mpeg2, StateController sc) : base(sc) {
+		public MuxOutputAction(StringCollection videos, StringCollection audios, StringCollection chapter, bool mpeg2, StateController sc) : base(sc) {
 			videoFiles= videos;
 			audioFiles= audios;
 			chapterFiles= chapter;
@@ -82,7 +83,7 @@ namespace GUI {
 				// When no muxer is configured, convRes stays -1 and the action reports failure
 				// after the message.
 				if (Configuration.Settings.CurrentSettings.UsedMuxerInfo != null) {
-					convRes= CallExternalTool(Configuration.Settings.CurrentSettings.UsedMuxerInfo, muxData,  Path.ChangeExtension(resultFileName, ".xml"));
+					convRes= GUIHelper.CallExternalTool(Configuration.Settings.CurrentSettings.UsedMuxerInfo, muxData,  Path.ChangeExtension(resultFileName, ".xml"));
 				} else {
 					MessageBox.Show(StringResources.Resource.CurrentResource["NO_MUXER"], StringResources.Resource.CurrentResource["ERROR"]);
 				}

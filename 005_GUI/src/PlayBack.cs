@@ -7,6 +7,7 @@ namespace GUI
 	using System.Resources;
 	using StringResources;
 	using System.Configuration;
+	using Configuration = global::Configuration;
 	using System.Collections;
 
 	/// <summary>

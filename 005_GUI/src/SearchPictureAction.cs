@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using Zenrario.Algorithms;
 using Zenrario.AVStreams;
 
-namespace GUI {
+namespace GUI.Actions {
 	/// <summary>
 	/// Searches forward from the current position for the frame that looks most like the cut's end
 	/// frame, within SecCutOutSearch seconds.
