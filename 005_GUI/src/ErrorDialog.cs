@@ -41,7 +41,7 @@ namespace GUI
 
 			Panel panelButtons = new Panel();
 			panelButtons.Dock = DockStyle.Bottom;
-			panelButtons.Height = 40;
+			panelButtons.Size = new Size(ClientSize.Width, 40);
 			butSubmit = new Button();
 			butSubmit.Text = "Send report";
 			butSubmit.SetBounds(ClientSize.Width - 220, 8, 100, 24);
@@ -61,6 +61,7 @@ namespace GUI
 			Controls.Add(panelButtons);
 			AcceptButton = butClose;
 			CancelButton = butClose;
+			ActiveControl = butClose;
 		}
 
 		private void butSubmit_Click(object sender, EventArgs e)

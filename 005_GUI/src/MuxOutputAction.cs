@@ -50,6 +50,7 @@ namespace GUI.Actions {
                 {
                     muxInfo.MuxType = 0;
                 }
+				muxInfo.VideoType= isMpeg2 ? "Mpeg2" : "Mpeg1";
 
 				muxInfo.VideoFile= (string)videoFiles[0];
 				muxInfo.OutputMPG= (string)videoFiles[1];

@@ -466,9 +466,17 @@ namespace GUI.MainForm
 		{
 			Application.Idle -= new EventHandler(OnFirstIdle);
 			string[] args = Environment.GetCommandLineArgs();
-			if (args.Length < 2)
+			Stream project = null;
+			try
+			{
+				project = args.Length < 2 ? null : CLI.ParseCommandLine(args);
+			}
+			catch (ApplicationException ex)
+			{
+				MessageBox.Show(ex.Message, Resource.CurrentResource[Resource.ERROR]);
+			}
+			if (project == null || !controller.LoadProject(project))
 				return;
-			controller.LoadProject(CLI.ParseCommandLine(args));
 			if (controller.CmdCut)
 				controller.ProcessCut(controller.Cuts, controller.CmdOutFile, controller.CmdCloseApp, controller.CmdUnattended);
 			else if (controller.CmdCutAudio)
