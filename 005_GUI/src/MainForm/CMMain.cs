@@ -29,6 +29,7 @@ namespace GUI.MainForm
 		private PictureBox picCurrent;
 		private ListBox lbMarker;
 		private Bitmap currentPicture;
+		private Settings.GUIPresetData guiPresetData = new Settings.GUIPresetData();
 
 		public StateController Controller
 		{
@@ -119,7 +120,13 @@ namespace GUI.MainForm
 				NavItem("Previous B picture\tCtrl+PgUp", Navigation.PrevBFrame, Shortcut.None),
 				NavItem("Next custom step\tAlt+PgDn", Navigation.NextCustomStep, Shortcut.None),
 				NavItem("Previous custom step\tAlt+PgUp", Navigation.PrevCustomStep, Shortcut.None) });
-			return new MainMenu(new MenuItem[] { file, nav });
+			MenuItem cut = new MenuItem("&Cut", new MenuItem[] {
+				new MenuItem("&Cut...", new EventHandler(OnCut), Shortcut.CtrlK),
+				new MenuItem("Cut &audio only...", new EventHandler(OnCutAudioOnly)),
+				new MenuItem("&Preview", new EventHandler(OnPreview), Shortcut.CtrlP) });
+			MenuItem extras = new MenuItem("E&xtras", new MenuItem[] {
+				new MenuItem("&Settings...", new EventHandler(OnSettings)) });
+			return new MainMenu(new MenuItem[] { file, nav, cut, extras });
 		}
 
 		/// <summary>
@@ -408,6 +415,45 @@ namespace GUI.MainForm
 		{
 			picCurrent.Image = null;
 			OnMarkerChanged();
+		}
+		#endregion
+
+		#region cut, preview and settings
+		private void OnCut(object sender, EventArgs e)
+		{
+			if (controller.Cuts.Count == 0)
+				return;
+			using (CutDialog dlg = new CutDialog(controller))
+			{
+				// the second start button cuts and closes the program
+				DialogResult dr = dlg.ShowDialog(this);
+				if (dr == DialogResult.OK || dr == DialogResult.Yes)
+					controller.ProcessCut(controller.Cuts, dlg.CutFileName, dr == DialogResult.Yes || Settings.CurrentSettings.ForceCutAndClose, false);
+			}
+		}
+
+		private void OnCutAudioOnly(object sender, EventArgs e)
+		{
+			if (controller.Cuts.Count == 0 || controller.Cuts[0].AudioStreams.Count == 0)
+				return;
+			using (SaveFileDialog dlg = new SaveFileDialog())
+			{
+				dlg.FileName = Path.GetFileNameWithoutExtension(controller.Cuts[0].AudioNames[0]) + "_cut";
+				// the cut gets a name without extension; each audio stream adds its own
+				if (dlg.ShowDialog(this) == DialogResult.OK)
+					controller.CutAudioOnly(Path.Combine(Path.GetDirectoryName(dlg.FileName), Path.GetFileNameWithoutExtension(dlg.FileName)));
+			}
+		}
+
+		private void OnPreview(object sender, EventArgs e)
+		{
+			if (controller.Cuts.Count > 0 || (controller.CurrentCut.StartFrame != -1 && controller.CurrentCut.EndFrame != -1))
+				controller.PreviewAll();
+		}
+
+		private void OnSettings(object sender, EventArgs e)
+		{
+			controller.CallSettings(guiPresetData);
 		}
 		#endregion
 
