@@ -137,6 +137,14 @@ namespace GUI.MainForm
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();
+			panelVideo.ContextMenu = new ContextMenu(new MenuItem[] { new MenuItem("Create chapter at the current picture", new EventHandler(menuCreateChapter_Click)) });
+		}
+
+		// The stream info creates the chapters, at the current picture of its video
+		private void menuCreateChapter_Click(object sender, System.EventArgs e)
+		{
+			if (State.VideoStream != null)
+				State.CreateChapter(State.CurrentVideoPosition);
 		}
 
 		// Loading the resources from its own executable
