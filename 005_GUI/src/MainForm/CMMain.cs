@@ -42,7 +42,7 @@ namespace GUI.MainForm
 			// the controller's constructor already sets the title and asks for the video tabs
 			controller = new StateController();
 
-			Size = new Size(1000, 720);
+			Size = new Size(1200, 800);
 			AllowDrop = true;
 			DragDrop += new DragEventHandler(CMMain_DragDrop);
 			DragOver += new DragEventHandler(CMMain_DragOver);
@@ -72,11 +72,12 @@ namespace GUI.MainForm
 			tabManager.SelectionChanged += new TabManager.SelectionChangedDelegate(controller.SetActiveVideoTab);
 			DockPanel(new ScrollCtrl(), Resource.WINDOW_SCROLL, State.DockBottom, null);
 			WindowContentTabbed lists = DockPanel(new CutListCtrl(), Resource.WINDOW_CUT_LIST, State.DockBottom, null).ParentWindowContent;
-			DockPanel(new ChapterListCtrl(), Resource.WINDOW_CHAPTER_LIST, State.DockBottom, lists);
 			DockPanel(new ResultCtrl(), Resource.WINDOW_RESULT, State.DockBottom, lists);
 			DockPanel(lbMarker, Resource.WINDOW_MARKER, State.DockBottom, lists);
 			lists.TabControl.SelectedIndex = 0;
-			DockPanel(new CurrentCutOutCtrl(), Resource.WINDOW_CURRENT_CUT_OUT, State.DockRight, null);
+			WindowContentTabbed right = DockPanel(new CurrentCutOutCtrl(), Resource.WINDOW_CURRENT_CUT_OUT, State.DockRight, null).ParentWindowContent;
+			DockPanel(new ChapterListCtrl(), Resource.WINDOW_CHAPTER_LIST, State.DockRight, right);
+			right.TabControl.SelectedIndex = 0;
 
 			controller.VideoPositionUpdated += new VideoPositionUpdatedDelegate(OnVideoPositionUpdated);
 			controller.MarkerChanged += new MarkerChangedDelegate(OnMarkerChanged);

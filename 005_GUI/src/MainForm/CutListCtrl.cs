@@ -89,24 +89,21 @@ namespace GUI.MainForm
 			filling = true;
 			lvCuts.BeginUpdate();
 			lvCuts.Items.Clear();
-			lvCuts.Columns.Clear();
 			CutListColumns cols = ShownColumns;
 			int audioCount = (cols & CutListColumns.AudioName) != 0 ? State.Cuts[0].AudioStreams.Count : 0;
-			AddColumn(Resource.COL_CUT_NO_SHORT, 40);
+			ArrayList keys = new ArrayList();
+			keys.Add(Resource.COL_CUT_NO_SHORT);
 			if ((cols & CutListColumns.VideoName) != 0)
-			{
-				AddColumn(Resource.COL_VIDEO_NAME, 140);
-				AddColumn(Resource.COL_VIDEO_START, 90);
-				AddColumn(Resource.COL_VIDEO_END, 90);
-				AddColumn(Resource.COL_VIDEO_LENGTH, 90);
-				AddColumn(Resource.COL_VIDEO_NEW_START, 90);
-				AddColumn(Resource.COL_VIDEO_NEW_END, 90);
-			}
+				keys.AddRange(new string[] { Resource.COL_VIDEO_NAME, Resource.COL_VIDEO_START, Resource.COL_VIDEO_END,
+					Resource.COL_VIDEO_LENGTH, Resource.COL_VIDEO_NEW_START, Resource.COL_VIDEO_NEW_END });
 			for (int j = 0; j < audioCount; j++)
+				keys.AddRange(new string[] { Resource.COL_AUDIO_NAME, Resource.COL_AUDIO_IN_DELAY, Resource.COL_AUDIO_OUT_DELAY });
+			// the columns are built again only when the contents ask for others
+			if (lvCuts.Columns.Count != keys.Count)
 			{
-				AddColumn(Resource.COL_AUDIO_NAME, 120);
-				AddColumn(Resource.COL_AUDIO_IN_DELAY, 70);
-				AddColumn(Resource.COL_AUDIO_OUT_DELAY, 70);
+				lvCuts.Columns.Clear();
+				foreach (string key in keys)
+					lvCuts.Columns.Add(Resource.CurrentResource[key], key == Resource.COL_CUT_NO_SHORT ? 40 : 90, HorizontalAlignment.Left);
 			}
 
 			int newStart = 0;
@@ -136,11 +133,6 @@ namespace GUI.MainForm
 			lvCuts.EndUpdate();
 			filling = false;
 			EnableButtons();
-		}
-
-		private void AddColumn(string key, int width)
-		{
-			lvCuts.Columns.Add(Resource.CurrentResource[key], width, HorizontalAlignment.Left);
 		}
 
 		private static string FileName(string path)
