@@ -17,6 +17,7 @@ namespace GUI
 		private NumericUpDown numBitrate;
 		private ComboBox comboColor;
 		private CheckBox checkDVD;
+		private static readonly ConversionType[] ColorTypes = { ConversionType.YV12, ConversionType.CONVERT_TO_RGB24 };
 
 		public EncodingControl()
 		{
@@ -28,8 +29,6 @@ namespace GUI
 			checkDVD = AddCheck("Create a DVD compliant stream (MPEG-2)");
 			comboEncoder.SelectedIndexChanged += new EventHandler(comboEncoder_SelectedIndexChanged);
 		}
-
-		private static readonly ConversionType[] ColorTypes = { ConversionType.YV12, ConversionType.CONVERT_TO_RGB24 };
 
 		public void LoadData()
 		{

@@ -38,6 +38,7 @@ namespace GUI
 			lblInfo.Text = e.Message;
 			lblInfo.Dock = DockStyle.Top;
 			lblInfo.Height = 40;
+			lblInfo.Padding = new Padding(6);
 
 			Panel panelButtons = new Panel();
 			panelButtons.Dock = DockStyle.Bottom;
