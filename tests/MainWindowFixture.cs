@@ -54,9 +54,10 @@ namespace Tests
 
 		/// <summary>
 		/// Runs a step on the UI thread; message boxes it shows are answered with the given
-		/// result and their texts returned.
+		/// result and their texts returned. Other dialogs it opens are handed to the given
+		/// handler, which returns true once it is done with one.
 		/// </summary>
-		public ArrayList Run(Action step, DialogResult answer = DialogResult.OK)
+		public ArrayList Run(Action step, DialogResult answer = DialogResult.OK, Func<Form, bool> dialog = null)
 		{
 			ArrayList texts = new ArrayList();
 			Exception error = null;
@@ -64,6 +65,7 @@ namespace Tests
 			{
 				System.Windows.Forms.Timer t = new System.Windows.Forms.Timer();
 				t.Interval = 50;
+				ArrayList handled = new ArrayList();
 				t.Tick += delegate
 				{
 					foreach (Form f in Application.OpenForms)
@@ -71,7 +73,13 @@ namespace Tests
 						{
 							texts.Add(f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
 							f.DialogResult = answer;
-							break;
+							return;
+						}
+					foreach (Form f in Application.OpenForms)
+						if (dialog != null && f != Main && f.Visible && f.Modal && !handled.Contains(f) && dialog(f))
+						{
+							handled.Add(f);
+							return;
 						}
 				};
 				t.Start();

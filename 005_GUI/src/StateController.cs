@@ -1280,19 +1280,19 @@ namespace GUI
 				try
 				{
 					// Every file that shares a preview video's base name in its directory is
-					// collected, whatever its extension. Names are lower-cased so duplicates are
-					// removed without regard to case. Errors for a directory are ignored.
+					// collected, whatever its extension, under its own name (a case-sensitive file
+					// system finds no lower-cased one). Errors for a directory are ignored.
 					foreach(string tempFile in Directory.GetFiles(Path.GetDirectoryName(filename), Path.GetFileNameWithoutExtension(filename) + ".*"))
-						if(filesToDelete.Contains(tempFile.ToLower())==false)
-							filesToDelete.Add(tempFile.ToLower());
+						if(filesToDelete.Contains(tempFile)==false)
+							filesToDelete.Add(tempFile);
 				}
 				catch{}
 			}
 
 			foreach (StringCollection audios in play.AudioFiles)
 				foreach (string filename in audios)
-					if (filename != String.Empty && filesToDelete.Contains(filename.ToLower()) == false)
-						filesToDelete.Add(filename.ToLower());
+					if (filename != String.Empty && filesToDelete.Contains(filename) == false)
+						filesToDelete.Add(filename);
 			
 			foreach(string file in filesToDelete)
 				File.Delete(file);
