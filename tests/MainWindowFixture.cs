@@ -63,8 +63,9 @@ namespace Tests
 			Exception error = null;
 			marshal.Invoke((MethodInvoker)delegate
 			{
-				System.Windows.Forms.Timer t = new System.Windows.Forms.Timer();
-				t.Interval = 50;
+				// two timers: a dialog handler may wait in a message box that the other answers
+				System.Windows.Forms.Timer t = new System.Windows.Forms.Timer(), t2 = new System.Windows.Forms.Timer();
+				t.Interval = t2.Interval = 50;
 				ArrayList handled = new ArrayList();
 				t.Tick += delegate
 				{
@@ -75,14 +76,18 @@ namespace Tests
 							f.DialogResult = answer;
 							return;
 						}
+				};
+				t2.Tick += delegate
+				{
 					foreach (Form f in Application.OpenForms)
-						if (dialog != null && f != Main && f.Visible && f.Modal && !handled.Contains(f) && dialog(f))
+						if (dialog != null && f != Main && f.Visible && f.GetType().Name != "MessageBoxForm" && !handled.Contains(f) && dialog(f))
 						{
 							handled.Add(f);
 							return;
 						}
 				};
 				t.Start();
+				t2.Start();
 				try
 				{
 					step();
@@ -92,6 +97,7 @@ namespace Tests
 					error = e;
 				}
 				t.Dispose();
+				t2.Dispose();
 			});
 			if (error != null)
 				throw new TargetInvocationException(error);
