@@ -369,10 +369,8 @@ namespace GUI
 			this.tabPage1.Controls.Add(this.tbOutputFile);
 			this.tabPage1.Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("tabPage1.Dock")));
 			this.tabPage1.Enabled = ((bool)(resources.GetObject("tabPage1.Enabled")));
-			this.errorProviderFileExists.SetError(this.tabPage1, ((string)(resources.GetObject("tabPage1.Error"))));
+			// no error icons on the tab pages: Mono puts the icon beside the control, and a TabControl takes only TabPages
 			this.tabPage1.Font = ((System.Drawing.Font)(resources.GetObject("tabPage1.Font")));
-			this.errorProviderFileExists.SetIconAlignment(this.tabPage1, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabPage1.IconAlignment"))));
-			this.errorProviderFileExists.SetIconPadding(this.tabPage1, ((int)(resources.GetObject("tabPage1.IconPadding"))));
 			this.tabPage1.ImageIndex = ((int)(resources.GetObject("tabPage1.ImageIndex")));
 			this.tabPage1.ImeMode = ((System.Windows.Forms.ImeMode)(resources.GetObject("tabPage1.ImeMode")));
 			this.tabPage1.Location = ((System.Drawing.Point)(resources.GetObject("tabPage1.Location")));
@@ -496,10 +494,7 @@ namespace GUI
 			this.tabMuxing.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("tabMuxing.BackgroundImage")));
 			this.tabMuxing.Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("tabMuxing.Dock")));
 			this.tabMuxing.Enabled = ((bool)(resources.GetObject("tabMuxing.Enabled")));
-			this.errorProviderFileExists.SetError(this.tabMuxing, ((string)(resources.GetObject("tabMuxing.Error"))));
 			this.tabMuxing.Font = ((System.Drawing.Font)(resources.GetObject("tabMuxing.Font")));
-			this.errorProviderFileExists.SetIconAlignment(this.tabMuxing, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabMuxing.IconAlignment"))));
-			this.errorProviderFileExists.SetIconPadding(this.tabMuxing, ((int)(resources.GetObject("tabMuxing.IconPadding"))));
 			this.tabMuxing.ImageIndex = ((int)(resources.GetObject("tabMuxing.ImageIndex")));
 			this.tabMuxing.ImeMode = ((System.Windows.Forms.ImeMode)(resources.GetObject("tabMuxing.ImeMode")));
 			this.tabMuxing.Location = ((System.Drawing.Point)(resources.GetObject("tabMuxing.Location")));
@@ -522,10 +517,7 @@ namespace GUI
 			this.tabEncoding.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("tabEncoding.BackgroundImage")));
 			this.tabEncoding.Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("tabEncoding.Dock")));
 			this.tabEncoding.Enabled = ((bool)(resources.GetObject("tabEncoding.Enabled")));
-			this.errorProviderFileExists.SetError(this.tabEncoding, ((string)(resources.GetObject("tabEncoding.Error"))));
 			this.tabEncoding.Font = ((System.Drawing.Font)(resources.GetObject("tabEncoding.Font")));
-			this.errorProviderFileExists.SetIconAlignment(this.tabEncoding, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabEncoding.IconAlignment"))));
-			this.errorProviderFileExists.SetIconPadding(this.tabEncoding, ((int)(resources.GetObject("tabEncoding.IconPadding"))));
 			this.tabEncoding.ImageIndex = ((int)(resources.GetObject("tabEncoding.ImageIndex")));
 			this.tabEncoding.ImeMode = ((System.Windows.Forms.ImeMode)(resources.GetObject("tabEncoding.ImeMode")));
 			this.tabEncoding.Location = ((System.Drawing.Point)(resources.GetObject("tabEncoding.Location")));
@@ -548,10 +540,7 @@ namespace GUI
 			this.tabChapter.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("tabChapter.BackgroundImage")));
 			this.tabChapter.Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("tabChapter.Dock")));
 			this.tabChapter.Enabled = ((bool)(resources.GetObject("tabChapter.Enabled")));
-			this.errorProviderFileExists.SetError(this.tabChapter, ((string)(resources.GetObject("tabChapter.Error"))));
 			this.tabChapter.Font = ((System.Drawing.Font)(resources.GetObject("tabChapter.Font")));
-			this.errorProviderFileExists.SetIconAlignment(this.tabChapter, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabChapter.IconAlignment"))));
-			this.errorProviderFileExists.SetIconPadding(this.tabChapter, ((int)(resources.GetObject("tabChapter.IconPadding"))));
 			this.tabChapter.ImageIndex = ((int)(resources.GetObject("tabChapter.ImageIndex")));
 			this.tabChapter.ImeMode = ((System.Windows.Forms.ImeMode)(resources.GetObject("tabChapter.ImeMode")));
 			this.tabChapter.Location = ((System.Drawing.Point)(resources.GetObject("tabChapter.Location")));
