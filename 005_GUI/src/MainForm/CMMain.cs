@@ -82,6 +82,8 @@ namespace GUI.MainForm
 			controller.VideoPositionUpdated += new VideoPositionUpdatedDelegate(OnVideoPositionUpdated);
 			controller.MarkerChanged += new MarkerChangedDelegate(OnMarkerChanged);
 			controller.SetDefaults += new SetDefaultsDelegate(OnSetDefaults);
+			// the markers belong to the video shown
+			controller.AudioVideoOpened += delegate { OnMarkerChanged(); };
 		}
 
 		private Content DockPanel(Control ctrl, string titleKey, State side, WindowContentTabbed window)
