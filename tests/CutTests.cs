@@ -192,11 +192,7 @@ namespace Tests
 			ArrayList messages = w.Run(delegate
 			{
 				// as a project made in encode mode holds it
-				w.State.CurrentCut.VideoStream = w.State.VideoStream;
-				w.State.SetCurrentCutStartFrame(1);
-				w.State.SetCurrentCutEndFrame(12);
-				w.State.CurrentCut.AudioStreams = new ArrayList();
-				w.State.AddToCutList(w.State.CurrentCut);
+				w.AddCut(1, 12);
 				w.State.ProcessCut(w.State.Cuts, dest, false, false);
 			});
 			Assert.Equal(Resource.CurrentResource["ENCODER_REQUIRED"], messages[0]);

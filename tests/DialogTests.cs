@@ -28,11 +28,6 @@ namespace Tests
 			this.w = w;
 		}
 
-		static T Field<T>(Form f, string name)
-		{
-			return (T)f.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
-		}
-
 		// runs until it is cancelled
 		class EndlessAction : ActionObject
 		{
@@ -62,7 +57,7 @@ namespace Tests
 				{
 					if (!(f is ThreadControl))
 						return false;
-					Field<Button>(f, "but_cancel").PerformClick();
+					MainWindow.Field<Button>(f, "but_cancel").PerformClick();
 					return true;
 				});
 			}
@@ -87,14 +82,14 @@ namespace Tests
 			{
 				if (!(f is AudioStartDelay))
 					return false;
-				TextBox tb = Field<TextBox>(f, "tbDelay");
+				TextBox tb = MainWindow.Field<TextBox>(f, "tbDelay");
 				tb.Text = "12a";
 				f.ValidateChildren();
-				Field<Button>(f, "butOK").PerformClick();
+				MainWindow.Field<Button>(f, "butOK").PerformClick();
 				refused = f.Visible;
 				tb.Text = "-120";
 				f.ValidateChildren();
-				Field<Button>(f, "butOK").PerformClick();
+				MainWindow.Field<Button>(f, "butOK").PerformClick();
 				return true;
 			});
 			Assert.True(refused);
@@ -109,11 +104,7 @@ namespace Tests
 			string chosen = null;
 			ArrayList messages = w.Run(delegate
 			{
-				w.State.CurrentCut.VideoStream = w.State.VideoStream;
-				w.State.SetCurrentCutStartFrame(0);
-				w.State.SetCurrentCutEndFrame(9);
-				w.State.CurrentCut.AudioStreams = new ArrayList();
-				w.State.AddToCutList(w.State.CurrentCut);
+				w.AddCut(0, 9);
 				using (CutDialog dlg = new CutDialog(w.State))
 					if (dlg.ShowDialog() == DialogResult.OK)
 						chosen = dlg.CutFileName;
@@ -121,9 +112,9 @@ namespace Tests
 			{
 				if (!(f is CutDialog))
 					return false;
-				TextBox name = Field<TextBox>(f, "tbOutputFile");
-				ComboBox path = Field<ComboBox>(f, "comboOutputPath");
-				Button start = Field<Button>(f, "butStart");
+				TextBox name = MainWindow.Field<TextBox>(f, "tbOutputFile");
+				ComboBox path = MainWindow.Field<ComboBox>(f, "comboOutputPath");
+				Button start = MainWindow.Field<Button>(f, "butStart");
 				// a folder picked from the list becomes the most recent one
 				path.SelectedIndex = path.Items.Add(w.Dir);
 				foreach (string text in new string[] { "a/b.m2v", "name.m2v", "name_cut.m2v" })
@@ -164,7 +155,7 @@ namespace Tests
 					{
 						if (!(f is ErrorDialog))
 							return false;
-						Field<Button>(f, "butSubmit").PerformClick();
+						MainWindow.Field<Button>(f, "butSubmit").PerformClick();
 						f.Close();
 						return true;
 					});

@@ -105,6 +105,29 @@ namespace Tests
 		}
 
 		/// <summary>
+		/// A private field of a form or page, such as one of its controls.
+		/// </summary>
+		public static T Field<T>(object owner, string name)
+		{
+			return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+		}
+
+		/// <summary>
+		/// Adds a cut of the video shown, with its audio, as the main window's commands do; to be
+		/// called inside Run.
+		/// </summary>
+		public Zenrario.Algorithms.CutPoint AddCut(int start, int end)
+		{
+			Zenrario.Algorithms.CutPoint cp = State.CurrentCut;
+			cp.VideoStream = State.VideoStream;
+			State.SetCurrentCutStartFrame(start);
+			State.SetCurrentCutEndFrame(end);
+			cp.AudioStreams = (ArrayList)State.AudioStreams.Clone();
+			State.AddToCutList(cp);
+			return cp;
+		}
+
+		/// <summary>
 		/// A copy of a test file in the test folder, since indexing writes beside the stream.
 		/// </summary>
 		public string Copy(string name, string as_)

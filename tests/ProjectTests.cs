@@ -38,17 +38,6 @@ namespace Tests
 			return null;
 		}
 
-		CutPoint AddCut(int start, int end)
-		{
-			CutPoint cp = w.State.CurrentCut;
-			cp.VideoStream = w.State.VideoStream;
-			w.State.SetCurrentCutStartFrame(start);
-			w.State.SetCurrentCutEndFrame(end);
-			cp.AudioStreams = (ArrayList)w.State.AudioStreams.Clone();
-			w.State.AddToCutList(cp);
-			return cp;
-		}
-
 		[Fact]
 		public void OpenVideoWithItsAudio()
 		{
@@ -95,7 +84,7 @@ namespace Tests
 		{
 			w.OpenVideo(w.Copy("sample.m2v", "title.m2v"));
 			Assert.DoesNotContain("*", w.Main.Text);
-			w.Run(delegate { AddCut(0, 9); });
+			w.Run(delegate { w.AddCut(0, 9); });
 			Assert.EndsWith("*", w.Main.Text);
 
 			string project = Path.Combine(w.Dir, "title.cpf");
@@ -112,8 +101,8 @@ namespace Tests
 			w.Run(delegate
 			{
 				((BasicAudioStream)w.State.AudioStreams[0]).StartDelay = 40;
-				AddCut(0, 9).AddChapter(0);
-				AddCut(12, 33).AddChapter(24);
+				w.AddCut(0, 9).AddChapter(0);
+				w.AddCut(12, 33).AddChapter(24);
 				w.State.GoToVideoPosition(20);
 				w.State.SetMarker(20);
 				w.State.SaveSate(project);
@@ -142,7 +131,7 @@ namespace Tests
 			{
 				w.Run(delegate
 				{
-					AddCut(0, 9);
+					w.AddCut(0, 9);
 					w.State.SaveSate(project);
 					Stream s = CLI.ParseCommandLine(new string[] { "GUI.exe", project, "/OutFile:out.m2v", "/cut", "-unattended", "/FirstSequence=2" });
 					Assert.True(w.State.LoadProject(s));

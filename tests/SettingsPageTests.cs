@@ -24,11 +24,6 @@ namespace Tests
 			this.w = w;
 		}
 
-		static T Field<T>(object page, string name)
-		{
-			return (T)page.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page);
-		}
-
 		static void Call(object page, string handler, EventArgs e)
 		{
 			page.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { null, e });
@@ -81,20 +76,20 @@ namespace Tests
 				MuxingControl muxing = new MuxingControl();
 				encoding.LoadData();
 				muxing.LoadData();
-				ComboBox encoders = Field<ComboBox>(encoding, "comboEncoder");
-				ComboBox muxers = Field<ComboBox>(muxing, "comboMuxer");
+				ComboBox encoders = MainWindow.Field<ComboBox>(encoding, "comboEncoder");
+				ComboBox muxers = MainWindow.Field<ComboBox>(muxing, "comboMuxer");
 				try
 				{
 					Assert.Equal(new object[] { "(none)", "QuEnc", "TMPGEnc" }, new ArrayList(encoders.Items).ToArray());
 					Assert.Equal(new object[] { "(none)", "ImagoMPG-Muxer" }, new ArrayList(muxers.Items).ToArray());
 					encoders.SelectedItem = "TMPGEnc";
 					// every plug-in of config.xml names its settings form
-					Assert.True(Field<Button>(encoding, "butConfig").Enabled);
+					Assert.True(MainWindow.Field<Button>(encoding, "butConfig").Enabled);
 					encoding.UnLoadData();
 					Assert.Equal("TMPGEnc", s.UsedEncoderInfo.DisplayName);
 
 					encoders.SelectedIndex = 0;
-					Assert.False(Field<Button>(encoding, "butConfig").Enabled);
+					Assert.False(MainWindow.Field<Button>(encoding, "butConfig").Enabled);
 					encoding.UnLoadData();
 					Assert.Null(s.UsedEncoderInfo);
 				}
@@ -119,7 +114,7 @@ namespace Tests
 					Form host = new Form();
 					host.Controls.Add(page);
 					page.LoadData();
-					ComboBox folder = Field<ComboBox>(page, "comboFolder");
+					ComboBox folder = MainWindow.Field<ComboBox>(page, "comboFolder");
 					Assert.Equal(w.Dir, folder.Text);
 
 					folder.Text = "/b";
@@ -157,8 +152,8 @@ namespace Tests
 				Form host = new Form();
 				host.Controls.Add(page);
 				page.LoadData(new Settings.GUIPresetData());
-				TextBox name = Field<TextBox>(page, "tbName");
-				ListBox list = Field<ListBox>(page, "listPresets");
+				TextBox name = MainWindow.Field<TextBox>(page, "tbName");
+				ListBox list = MainWindow.Field<ListBox>(page, "listPresets");
 
 				name.Text = "new";
 				Call(page, "butSave_Click", EventArgs.Empty);
