@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 using Xunit;
@@ -147,6 +148,28 @@ namespace Tests
 			{
 				Settings.CurrentSettings.FirstSequence = firstSequence;
 			}
+		}
+
+		[Fact]
+		public void CommandLineCutsTheAudioAndClosesByItself()
+		{
+			w.OpenVideo(w.Copy("sample.m2v", "cli.m2v"), w.Copy("mono.mp2", "cli.mp2"));
+			string project = Path.Combine(w.Dir, "cli.cpf"), output = Path.Combine(w.Dir, "cli_cut");
+			w.Run(delegate
+			{
+				w.AddCut(0, 9);
+				w.State.SaveSate(project);
+			});
+			// the program as a user starts it: it stays open while it asks anything
+			string program = Path.Combine(Path.GetDirectoryName(typeof(CMMain).Assembly.Location), "GUI.exe");
+			using (Process p = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" \"{1}\" /OutFile:{2}.m2v /cutAudio /unattended /closeApp", program, project, output)) { UseShellExecute = false }))
+			{
+				bool closed = p.WaitForExit(60000);
+				if (!closed)
+					p.Kill();
+				Assert.True(closed);
+			}
+			Assert.True(new FileInfo(output + ".mp2").Length > 0);
 		}
 
 		[Fact]

@@ -432,7 +432,7 @@ namespace GUI
 		/// Einziger Ort wo das Statusflag gesetzt werden soll
 		/// setzt automatisch die Statuszeile auf neuen stand
 		/// </remarks>
-		private void SetModified(bool val)
+		internal void SetModified(bool val)
 		{
 			this.modified=val;
 			this.SetStateFile(null); //behaelt alten Dateinamen bei, regt aber Titlebarupdate an

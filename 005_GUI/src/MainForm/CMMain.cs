@@ -200,7 +200,8 @@ namespace GUI.MainForm
 						controller.LoadAudioAndVideo(null, new ArrayList(new string[] { file }));
 					break;
 				case MediaType.Project:
-					OpenProject(file);
+					if (AskSave())
+						OpenProject(file);
 					break;
 			}
 		}
@@ -519,20 +520,24 @@ namespace GUI.MainForm
 			try
 			{
 				project = args.Length < 2 ? null : CLI.ParseCommandLine(args);
+				if (project == null || !controller.LoadProject(project))
+					return;
+				if (controller.CmdCut)
+					controller.ProcessCut(controller.Cuts, controller.CmdOutFile, controller.CmdCloseApp, controller.CmdUnattended);
+				else if (controller.CmdCutAudio)
+				{
+					controller.CutAudioOnly(controller.CmdOutFile);
+					if (controller.CmdCloseApp)
+					{
+						// as ProcessCut does before it closes: no question about the project after the cut
+						controller.SetModified(false);
+						Close();
+					}
+				}
 			}
-			catch (ApplicationException ex)
+			catch (Exception ex)
 			{
 				MessageBox.Show(ex.Message, Resource.CurrentResource[Resource.ERROR]);
-			}
-			if (project == null || !controller.LoadProject(project))
-				return;
-			if (controller.CmdCut)
-				controller.ProcessCut(controller.Cuts, controller.CmdOutFile, controller.CmdCloseApp, controller.CmdUnattended);
-			else if (controller.CmdCutAudio)
-			{
-				controller.CutAudioOnly(controller.CmdOutFile);
-				if (controller.CmdCloseApp)
-					Close();
 			}
 		}
 	}
