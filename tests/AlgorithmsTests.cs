@@ -123,14 +123,15 @@ namespace Tests
 		}
 
 		[Theory]
-		[InlineData("DVD2AVI")]
-		[InlineData("DGIndex V13")]
-		public void IndexFileOfACutResult(string version)
+		[InlineData("DVD2AVI", Zenrario.Common.SequenceEndAction.EOF)]
+		[InlineData("DVD2AVI", Zenrario.Common.SequenceEndAction.none)]
+		[InlineData("DGIndex V13", Zenrario.Common.SequenceEndAction.EOF)]
+		public void IndexFileOfACutResult(string version, Zenrario.Common.SequenceEndAction sequenceEnd)
 		{
 			Mpeg12Video v = Video("sample.m2v");
 			string output = Path.Combine(dir, "cut.m2v");
 			Mpeg12StreamWriter w = (Mpeg12StreamWriter)v.CreateWriter(output);
-			w.SequenceEnd = Zenrario.Common.SequenceEndAction.EOF;
+			w.SequenceEnd = sequenceEnd;
 			// both stretches end on P pictures, so nothing needs re-encoding
 			v.Cut(w, 0, 9);
 			v.Cut(w, 24, 33);
@@ -140,6 +141,8 @@ namespace Tests
 			using (d2vBaseWriter writer = d2vBaseWriter.CreateWriter(d2v, version))
 				writer.WriteContent(w.ResultIndex, output);
 			string[] lines = File.ReadAllLines(d2v);
+			// the header is the first bytes of the file, with no byte-order mark before it
+			Assert.Equal((byte)'D', File.ReadAllBytes(d2v)[0]);
 			Assert.StartsWith(version == "DVD2AVI" ? "DVD2AVIProjectFile" : "DGIndexProjectFile", lines[0]);
 			Assert.Contains("iDCT_Algorithm=2", lines);
 			Assert.Contains(version == "DVD2AVI" ? "Frame_Rate=25000" : "Frame_Rate=25000 (25/1)", lines);

@@ -25,8 +25,10 @@ namespace Zenrario.Algorithms
 			contentWriter.WriteLine("Field_Operation={0}", ht["Field_Operation"]);
 			contentWriter.WriteLine("Frame_Rate={0}", FrameRate(startSequence.frame_rate_code));
 
-			// The offset runs 4 bytes past the sequence end code that follows the start sequence.
-			long adress = 4 + videoIndex.IndexList.GetNextMpeg2Object(typeof(SequenceEnd), startSequence, true).adress;
+			// The offset runs 4 bytes past the sequence end code that follows the start sequence,
+			// or, when the stream has none, past the last indexed object as dgIndexBaseWriter takes it.
+			Mpeg12Object end = videoIndex.IndexList.GetNextMpeg2Object(typeof(SequenceEnd), startSequence, true);
+			long adress = 4 + (end != null ? end : videoIndex.IndexList[videoIndex.IndexList.Count - 1]).adress;
 
 			// Location is given in 2048-byte units, written in hex.
 			contentWriter.WriteLine("Location=0,0,0,{0:X}", adress / 2048);

@@ -61,7 +61,7 @@ namespace Zenrario.Algorithms
 			try
 			{
 				d2vFileName = filename;
-				contentWriter = new StreamWriter(filename, false, System.Text.Encoding.Default);
+				contentWriter = new StreamWriter(filename, false, new System.Text.UTF8Encoding(false));
 			}
 			catch 
 			{

@@ -720,12 +720,12 @@ namespace GUI
 				try
 				{
 					// The Validating handlers only set e.Cancel while this flag is set, so
-					// Validate() can hold the dialog open on close but never traps focus while the
-					// user edits. The finally block clears both flags even when a check bails out
-					// early.
+					// ValidateChildren() can hold the dialog open on close but never traps focus while
+					// the user edits (Mono does not implement Validate()). The finally block clears
+					// both flags even when a check bails out early.
 					validateCancel = true;
 					muxingControl.ValidateCancel = true;
-					if (!Validate())
+					if (!ValidateChildren())
 					{
 						e.Cancel = true;
 						return;
