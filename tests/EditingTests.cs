@@ -207,5 +207,25 @@ namespace Tests
 			});
 			Assert.Equal(new int[] { 24 }, w.State.CurrentCut.ChapterItems);
 		}
+
+		[Fact]
+		public void RemoveAllChaptersOfTheList()
+		{
+			w.OpenVideo(w.Copy("sample.m2v", "chapters.m2v"));
+			Cut(0, 33);
+			ChapterListCtrl panel = Find<ChapterListCtrl>(w.Main);
+			ListView list = MainWindow.Field<ListView>(panel, "lwResultChapters");
+			w.Run(delegate
+			{
+				foreach (int frame in new int[] { 3, 6, 9, 12, 15 })
+					w.State.CreateChapter(frame);
+				// the list the menu was opened on, as a right-click on it sets it (Mono's field)
+				ContextMenu menu = MainWindow.Field<ContextMenu>(panel, "cmChapter");
+				typeof(ContextMenu).GetField("src_control", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(menu, list);
+				MainWindow.Field<MenuItem>(panel, "menuRemoveAllChapterFrames").PerformClick();
+			});
+			Assert.Empty(w.State.Cuts[0].ChapterItems);
+			Assert.Empty(list.Items);
+		}
 	}
 }

@@ -92,6 +92,8 @@ namespace Tests
 				Assert.Equal(176, v.Sequence0.horizontal_size_value);
 				Assert.Equal(144, v.Sequence0.vertical_size_value);
 				Assert.Equal(aspect, v.Sequence0.aspect_ratio_information);
+				// MPEG-1 is always progressive, and the MPEG-2 sample is encoded so
+				Assert.True(v.Sequence0.progressive_sequence);
 				if (mpeg2)
 				{
 					Assert.Equal(ratioText, Mpeg12VideoConst.Mpeg2RatioInfo[v.Sequence0.aspect_ratio_information]);

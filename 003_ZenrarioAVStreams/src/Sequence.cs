@@ -35,6 +35,8 @@ namespace Zenrario.AVStreams
 				inBuf.SeekRelative(64);
 			}
 
+			// MPEG-1 has no sequence extension and is always progressive; an extension sets it below.
+			progressive_sequence = true;
 			while (Mpeg12Video.NextStartCode(inBuf))
 			{
 				int code = inBuf.Peek(0);

@@ -813,11 +813,11 @@ namespace GUI.MainForm
 		private void cmChapter_Popup(object sender, System.EventArgs e)
 		{
 			// Get control and ensure that control has a selected item.
-			ListView chapterView = (ListView) ( (ContextMenu) sender ).SourceControl;
+			ListView chapterView = ( (ContextMenu) sender ).SourceControl as ListView;
 
-			// All menu items, including the separator, are hidden when nothing is selected, so the
-			// menu opens empty.
-			bool b_EnableItem = !( chapterView.SelectedItems.Count == 0 );
+			// All menu items, including the separator, are hidden when nothing is selected or the
+			// panel itself was clicked, so the menu opens empty.
+			bool b_EnableItem = chapterView != null && chapterView.SelectedItems.Count != 0;
 			foreach( MenuItem mi in cmChapter.MenuItems )
 			{
 				mi.Visible = b_EnableItem;
@@ -859,7 +859,8 @@ namespace GUI.MainForm
 		private void menuRemoveAllChapterFrames_Click(object sender, System.EventArgs e)
 		{
 			ListView chapterView = (ListView) ( (ContextMenu) ( (MenuItem) sender ).Parent ).SourceControl;
-			foreach( ListViewItem li in chapterView.Items )
+			// a copy, since each RemoveChapter refills the list
+			foreach( ListViewItem li in new System.Collections.ArrayList( chapterView.Items ) )
 			{
 				// Get Chapter info
 				System.Collections.DictionaryEntry de = 

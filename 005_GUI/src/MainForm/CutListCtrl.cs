@@ -45,6 +45,9 @@ namespace GUI.MainForm
 				buttons[i] = new Button();
 				buttons[i].Text = texts[i];
 				buttons[i].Width = 88;
+				// six of them fit the panel's height as the cut list is docked
+				buttons[i].Height = 22;
+				buttons[i].Margin = new Padding(3, 1, 3, 1);
 				buttons[i].Click += handlers[i];
 				panel.Controls.Add(buttons[i]);
 				items[i] = new MenuItem(texts[i], handlers[i]);
