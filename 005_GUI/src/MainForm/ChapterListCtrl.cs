@@ -859,7 +859,7 @@ namespace GUI.MainForm
 		private void menuRemoveAllChapterFrames_Click(object sender, System.EventArgs e)
 		{
 			ListView chapterView = (ListView) ( (ContextMenu) ( (MenuItem) sender ).Parent ).SourceControl;
-			// a copy, since each RemoveChapter refills the list
+			// Walk a copy, since each RemoveChapter refills the list.
 			foreach( ListViewItem li in new System.Collections.ArrayList( chapterView.Items ) )
 			{
 				// Get Chapter info
