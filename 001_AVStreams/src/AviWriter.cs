@@ -24,7 +24,7 @@ namespace AVStreams
 			
 			uint dwScale = 1;
 			// Any fractional rate is taken as an NTSC-style rate over 1001, e.g. 29.97 * 1001 =
-			// 29999 (truncated, slightly below 30000).
+			// 29999.97, rounded to 30000.
 			if (frameRate - (int)frameRate != 0)//completely fake but works!
 				dwScale = 1001;
 
@@ -34,7 +34,7 @@ namespace AVStreams
 			asi.dwScale = dwScale;
 			// Rate/scale is the frame rate; for whole rates the scale stays 1 and the rate is the
 			// rate itself.
-			asi.dwRate = (uint)(frameRate * dwScale);
+			asi.dwRate = (uint)decimal.Round(frameRate * dwScale);
 			asi.dwSuggestedBufferSize = imageSize;
 			asi.dwQuality = 10000;
 			asi.rect_bottom = (uint)height;
