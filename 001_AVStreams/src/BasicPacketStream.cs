@@ -151,14 +151,22 @@ namespace Zenrario.AVStreams
 					return;
 				// Percentage of the inclusive byte range already copied, before this block.
 				progress_percentage = (decimal)100 * (EndAdr - AnfangsAdr + 1 - Rest) / ((decimal)(EndAdr - AnfangsAdr + 1));
-				// Short reads are not checked; the full block is written regardless.
-				DateiStream.Read(DatenBlock, 0, DatenBlock.Length);
-				fs.Write(DatenBlock, 0, DatenBlock.Length);
-				Rest -= DatenBlock.Length;
+				// Only the bytes actually read are written; copying stops at the end of the source.
+				int Gelesen = DateiStream.Read(DatenBlock, 0, DatenBlock.Length);
+				if (Gelesen <= 0)
+					return;
+				fs.Write(DatenBlock, 0, Gelesen);
+				Rest -= Gelesen;
 			}
 			// rest
-			DateiStream.Read(DatenBlock, 0, (int)Rest);
-			fs.Write(DatenBlock, 0, (int)Rest);
+			while (Rest > 0)
+			{
+				int Gelesen = DateiStream.Read(DatenBlock, 0, (int)Rest);
+				if (Gelesen <= 0)
+					break;
+				fs.Write(DatenBlock, 0, Gelesen);
+				Rest -= Gelesen;
+			}
 			
 		}
 
