@@ -194,15 +194,17 @@ namespace Tests
 			}
 		}
 
-		[Fact]
-		public void CutEndingOnBPicturesReencodesThem()
+		[Theory]
+		[InlineData(SequenceEndAction.EOC, 2)]
+		[InlineData(SequenceEndAction.none, 0)]
+		public void CutEndingOnBPicturesReencodesThem(SequenceEndAction sequenceEnd, int sequenceEnds)
 		{
 			Mpeg12Video v = Open(Copy("sample.m2v"), null);
 			string dest = Path.Combine(dir, "enc.mpv");
 			TwoPictureEncoder enc = new TwoPictureEncoder();
 			enc.TempFile = Path.Combine(dir, "x");
 			Mpeg12StreamWriter w = (Mpeg12StreamWriter)v.CreateWriter(dest);
-			w.SequenceEnd = SequenceEndAction.EOC;
+			w.SequenceEnd = sequenceEnd;
 			w.VideoEncoder = enc;
 			w.RecalcBitrate = true;
 			// pictures 22 and 23 are B pictures: they cannot be copied without the following I
@@ -216,8 +218,8 @@ namespace Tests
 			try
 			{
 				Assert.Equal("IBBPBBPBBPII", Pattern(r));
-				// EOC closes each stretch with a sequence end code
-				Assert.Equal(2, ObjectsOf(w.ResultIndex, typeof(SequenceEnd)).Count);
+				// EOC closes each stretch with a sequence end code, none writes no sequence end code
+				Assert.Equal(sequenceEnds, ObjectsOf(w.ResultIndex, typeof(SequenceEnd)).Count);
 				// RecalcBitrate rewrites the first sequence with the measured rate (400 bit/s units)
 				Sequence s0 = r.Sequence0;
 				Sequence s1 = (Sequence)r.GetNextMpeg12Object(typeof(Sequence), s0);

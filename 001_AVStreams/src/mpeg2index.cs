@@ -629,7 +629,7 @@ namespace Zenrario.AVStreams
 					{
 						nextObj = GetNextMpeg2Object(typeof(SequenceEnd),seq,true);
 					}
-					if(seq.pictures_in_sequence != 0)
+					if(nextObj != null && seq.pictures_in_sequence != 0)
 					{
 						// bytes*8/400 = bytes/50, so the result is in 400 bit/s units. For
 						// example, 1,000,000 bytes over 50 pictures at 25 fps gives 1e6*25/2500 =
