@@ -29,7 +29,7 @@ namespace Zenrario.AVStreams
             strhdr.fccType = fccType;
             strhdr.fccHandler = fccHandlerRGB;
             strhdr.dwScale = time_scale;
-            strhdr.dwRate = (uint)(frameRate * (decimal)time_scale);
+            strhdr.dwRate = (uint)decimal.Round(frameRate * (decimal)time_scale);
             strhdr.dwSuggestedBufferSize = imageSize;
             strhdr.dwQuality = 10000;
             strhdr.rect_bottom = (uint)height;
