@@ -21,7 +21,7 @@ namespace Zenrario.AVStreams
             this.InitializeStream(fileName);
 
             uint time_scale = 1;
-            // A fractional rate such as 29.97 is scaled by 1001 to give 29997/1001 below. Whole
+            // A fractional rate such as 29.97 is scaled by 1001 to give 30000/1001 below. Whole
             // rates keep a scale of 1.
             bool isNTSCTimebase = ((decimal)((int)frameRate) != frameRate);
             if (isNTSCTimebase) time_scale = 1001;
@@ -30,8 +30,8 @@ namespace Zenrario.AVStreams
             strhdr.fccType = fccType;
             strhdr.fccHandler = fccHandlerYV12;
             strhdr.dwScale = time_scale;
-            // The product is truncated, so 29.97 gives 29997 while 30 gives 30.
-            strhdr.dwRate = (uint)(frameRate * (decimal)time_scale);
+            // The product is rounded, so 29.97 gives 30000 while 30 gives 30.
+            strhdr.dwRate = (uint)System.Math.Round(frameRate * (decimal)time_scale);
             strhdr.dwSuggestedBufferSize = imageSize;
             strhdr.dwQuality = 10000;
             strhdr.rect_bottom = (uint)height;
