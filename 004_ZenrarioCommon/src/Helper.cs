@@ -236,7 +236,7 @@ namespace Zenrario.Common
 				case ".cpf":
 					return MediaType.Project;
 				case ".clf":
-					return MediaType.Project;
+					return MediaType.LanguageFile;
 				default:
 					return MediaType.Unknown;
 			}
