@@ -61,6 +61,7 @@ namespace GUI
 			if (endObj == null) endObj = mv.GetNextMpeg12Object(typeof(SequenceEnd),startPicture);
 			Mpeg12Object currentObj = mv.GetPrevMpeg12Object(typeof(Sequence),startSequence);
 			if (currentObj == null) currentObj = startSequence;
+			frameOffset = -1;
 			while (currentObj != endObj) {
 				// The absolute number of the first displayed frame in the copy. Example:
 				// abs_picture_number 1205 with temporal_reference 2 gives 1203.
