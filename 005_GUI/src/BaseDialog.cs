@@ -155,6 +155,19 @@ namespace GUI
 		}
 
 		/// <summary>
+		/// OnClosed
+		/// </summary>
+		protected override void OnClosed(EventArgs e)
+		{
+			if (mi_Owner != null)
+			{
+				mi_Owner.Enabled = true;
+			}
+			mb_Closed.Set();
+			base.OnClosed(e);
+		}
+
+		/// <summary>
 		/// OnOwnerWndStateChanged
 		/// </summary>
 		protected virtual void OnOwnerWndStateChanged(FormWindowState e_State)
