@@ -68,7 +68,8 @@ namespace GUI
 							{
 								// Restoring: each member gets back the Enabled value saved on
 								// entry instead of the passed state.
-								state = (bool)StateBuffer[field];
+								if(field != null && StateBuffer.ContainsKey(field))
+									state = (bool)StateBuffer[field];
 							}
 							else
 							{
