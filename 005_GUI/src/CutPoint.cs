@@ -197,7 +197,7 @@ namespace GUI
 
 				int nextFrame;
 				if (next==null || next.abs_picture_number>EndFrame)
-					nextFrame = newFrame;
+					nextFrame = prevFrame;
 				else
 					nextFrame = next.abs_picture_number;
 
