@@ -243,6 +243,7 @@ namespace GUI.MainForm
                 }
             }
 
+            if (State.VideoStream != null)
             foreach (DateTime t in State.InterestingStreamPoints.Keys)
             {
                 int frame = Helper.TimeToFrame(t, ((BasicVideoStream)State.VideoStream).FramesPerSecond);
