@@ -58,6 +58,7 @@ namespace Tests
 			string first = w.Copy("sample.m2v", "first.m2v");
 			string second = w.Copy("sample.m1v", "second.m1v");
 			w.OpenVideo(first);
+			w.Run(delegate { w.State.SetCurrentCutStartFrame(12); });
 			Crownwood.Magic.Controls.TabControl tabs = null;
 			w.Run(delegate
 			{
@@ -70,6 +71,8 @@ namespace Tests
 
 			w.Run(delegate { tabs.SelectedIndex = 0; });
 			Assert.Equal(first, w.State.VideoStream.StreamName);
+			// each tab keeps its own cut-in
+			Assert.Equal(12, w.State.CurrentCut.StartFrame);
 
 			w.Run(delegate
 			{

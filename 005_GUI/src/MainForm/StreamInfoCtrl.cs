@@ -855,11 +855,11 @@ namespace GUI.MainForm
 			#region Private Values
 
 			/// <summary>
-			/// Static, so every cStreamSet (every tab) shares one pair of cut points. Reset on any
-			/// set replaces them for all tabs.
+			/// Per instance, so every cStreamSet (every tab) keeps its own pair of cut points.
+			/// Reset on a set replaces only that set's cut points.
 			/// </summary>
-			private static Zenrario.Algorithms.CutPoint _currentCut;
-			private static Zenrario.Algorithms.CutPoint _currentCutOut;
+			private Zenrario.Algorithms.CutPoint _currentCut;
+			private Zenrario.Algorithms.CutPoint _currentCutOut;
 
 			#endregion Private Values
 
