@@ -64,6 +64,7 @@ namespace GUI.MainForm {
 
             // Showing or hiding the other tabs raises ContentShown and ContentHidden again; the
             // flag stops that from recursing back in here.
+            bool b_WasBlocked = mb_BlockTabManager;
             if (!mb_BlockTabManager) {
                 mb_BlockTabManager = true;
 
@@ -96,9 +97,9 @@ namespace GUI.MainForm {
 
             RenameTabs();
 
-            // The flag is cleared even when this call found it already set, which also ends a
-            // block set by the caller.
-            mb_BlockTabManager = false;
+            // The flag is restored to the state this call found, so a block set by the caller
+            // or an outer call stays in place.
+            mb_BlockTabManager = b_WasBlocked;
         }
 
         protected void OnTabContentInserted(int index, object value) {
