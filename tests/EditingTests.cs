@@ -1,9 +1,13 @@
 using System;
 using System.Collections;
+using System.Drawing;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using GUI;
 using GUI.MainForm;
+using GUI.MainForm.VideoScroller;
 using Zenrario.Algorithms;
 
 namespace Tests
@@ -99,6 +103,35 @@ namespace Tests
 			// number, video, start, end, length, new start, new end
 			Assert.Equal("00:00:00,480", list.Items[1].SubItems[2].Text);
 			Assert.Equal("00:00:00,400", list.Items[1].SubItems[5].Text);
+		}
+
+		[Fact]
+		public void NarrowShuttleBarIsDrawn()
+		{
+			// at 40 px a step of the scale is less than a pixel; at 16 px no room is left beside the end buttons
+			foreach (int width in new int[] { 40, 16 })
+			{
+				cShuttleBarH bar = new cShuttleBarH();
+				bar.Size = new Size(width, 17);
+				Exception error = null;
+				Thread paint = new Thread(delegate()
+				{
+					try
+					{
+						using (Bitmap screen = new Bitmap(100, 17))
+						using (Graphics g = Graphics.FromImage(screen))
+							typeof(cShuttleBarH).GetMethod("CreateBackgroundBitmap", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(bar, new object[] { g });
+					}
+					catch (TargetInvocationException e)
+					{
+						error = e.InnerException;
+					}
+				});
+				paint.IsBackground = true;
+				paint.Start();
+				Assert.True(paint.Join(10000), "drawing " + width + " px does not end");
+				Assert.Null(error);
+			}
 		}
 
 		[Fact]

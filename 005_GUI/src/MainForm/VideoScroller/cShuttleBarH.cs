@@ -31,6 +31,16 @@ namespace GUI.MainForm.VideoScroller
          mi_RepeatTimer.Tick += new EventHandler(OnRepeatTimer);
       }
 
+      protected override void Dispose(bool disposing)
+      {
+         if (disposing)
+         {
+            mi_RepeatTimer.Stop();
+            mi_RepeatTimer.Dispose();
+         }
+         base.Dispose(disposing);
+      }
+
       protected override void OnCreateControl()
       {
          // The height is forced odd so that Height / 2 is a true centre row for the base line and
@@ -132,11 +142,11 @@ namespace GUI.MainForm.VideoScroller
          // How much do we increase the MWD intensity, on each mouse movement?
          mdbl_FactorGui = Math.Log(ShuttleEnd, 2) / s32_Range;
          // 1 MWD mouse step (at 18) == ms32_ScaleDX
-         ms32_ScaleDX = (int)(1.0 / mdbl_FactorGui);
+         ms32_ScaleDX = Math.Max(1, (int)(1.0 / mdbl_FactorGui));
          mdbl_FactorTimer = ms32_ScaleDX / 30.0;
 
          // The bitmap leaves out the two 8 px end buttons and is drawn at x = 8.
-         mi_BackgrBmp = new Bitmap(Width - 16, Height, i_GraphDC);
+         mi_BackgrBmp = new Bitmap(Math.Max(1, Width - 16), Height, i_GraphDC);
          Graphics  i_Graph = Graphics.FromImage(mi_BackgrBmp);
 
          // Erase background
