@@ -996,9 +996,10 @@ namespace GUI
 				tmpCp.VideoStream=orgCp.VideoStream;
 				tmpCp.StartFrame=orgCp.StartFrame;
 				tmpCp.EndFrame=orgCp.EndFrame;
-				// This throws when the original cut has no thumbnail. The bitmap and the audio
+				// A cut without a thumbnail gives a duplicate without one. The bitmap and the audio
 				// list are copied, so the two cuts do not share them, but chapters are not copied.
-				tmpCp.CutOutFrame=(Bitmap)orgCp.CutOutFrame.Clone();
+				if(orgCp.CutOutFrame!=null)
+					tmpCp.CutOutFrame=(Bitmap)orgCp.CutOutFrame.Clone();
 				tmpCp.AudioStreams=(ArrayList)orgCp.AudioStreams.Clone();
 				// Placing the duplicate at the next index puts it directly below the original.
 				tmpCp.LastCutListPosition = selectedCutIndex+1;
