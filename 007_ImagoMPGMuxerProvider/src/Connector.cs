@@ -79,9 +79,13 @@ namespace ImagoMPGMuxerProvider
 				{
 					argStringSb.AppendFormat(" \"{0}\"", row["AudioFile"]);
 				}
-				// Trimming the separator keeps a root such as "D:\" from ending in \" before the
+				// Appending "." keeps a root such as "D:\" from ending in \" before the
 				// closing quote, which would escape that quote.
-				String outputDir = Path.GetDirectoryName((String)muxinfo["OutputMPG"]).TrimEnd(Path.DirectorySeparatorChar);
+				String outputDir = Path.GetDirectoryName((String)muxinfo["OutputMPG"]);
+				if(outputDir.EndsWith(Path.DirectorySeparatorChar.ToString()))
+				{
+					outputDir += ".";
+				}
 				String outputExtension;
 				switch(Settings.OutputType)
 				{
