@@ -195,10 +195,10 @@ namespace QuEncProvider
 					// and be reported through the catch below.
 					if ((short)dataRow["AspectRatio"] > 1)
                     {
-						// Width times the Mpeg1RatioData entry, divided by Height. Example: 720 x
-						// 576 with code 8 gives 720 * 0.9157 / 576 = 1.1446, which falls in no
-						// band and stays 1:1.
-						decimal ratio = ((short)dataRow["Width"] * Mpeg1RatioData[(short)dataRow["AspectRatio"]]) / ((short)dataRow["Height"]);
+						// Height times the Mpeg1RatioData entry, divided by Width. Example: 720 x
+						// 576 with code 3 gives 576 * 0.7031 / 720 = 0.5625, which falls in the
+						// 16:9 band.
+						decimal ratio = ((short)dataRow["Height"] * Mpeg1RatioData[(short)dataRow["AspectRatio"]]) / ((short)dataRow["Width"]);
                         if (ratio > 0.745M && ratio < 0.755M) aspectRatio = 2;
 						if (ratio > 0.5575M && ratio < 0.5675M ) aspectRatio = 3;
 						if (ratio > 0.4475M && ratio < 0.4575M) aspectRatio = 4;
@@ -232,9 +232,10 @@ namespace QuEncProvider
                 // mi_Process is set.
                 mi_Process = Process.Start(Settings.QuEncExe, cmd.ToString());
 				mi_Process.WaitForExit();
+				int exitCode = mi_Process.ExitCode;
 				mi_Process = null;
 
-				return 0;
+				return exitCode == 0 ? 0 : -1;
 			}
 			catch(Exception e)
 			{
