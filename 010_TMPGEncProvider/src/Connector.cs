@@ -202,15 +202,17 @@ namespace TMPGEncProvider {
         bool hidden = Settings.SilentMode || (bool)row["Unattended"] 
                                           || ((mi_OwnerForm != null) && (mi_OwnerForm.WindowState == FormWindowState.Minimized));
         mi_Process = StartProcessEx(Settings.TMPGEncExe, parameter, hidden);
+        int exitCode = 0;
         if (mi_Process != null) {
           // Blocks until the encoder exits; clearing mi_Process afterwards keeps AbortAction from
           // killing a finished process. If the hidden start could not resolve the process, Encode
           // returns 0 without waiting.
           mi_Process.WaitForExit();
+          exitCode = mi_Process.ExitCode;
           mi_Process = null;
         }
-        // Success only means the encoder was started and ended; its exit code is not checked.
-        return 0;
+        // An encoder that exits with an error code has failed.
+        return exitCode == 0 ? 0 : -1;
       } catch (Exception e) {
         // A failure before the row was read, or for an unattended job, returns -1 without a
         // message box.
