@@ -265,7 +265,7 @@ namespace GUI.MainForm
 				return;
 			using (OpenFileDialog dlg = new OpenFileDialog())
 			{
-				dlg.Filter = "Project (*.cpf;*.clf)|*.cpf;*.clf";
+				dlg.Filter = "Project (*.cpf)|*.cpf";
 				if (dlg.ShowDialog(this) == DialogResult.OK)
 					OpenProject(dlg.FileName);
 			}
