@@ -109,10 +109,10 @@ namespace TMPGEncProvider {
           // when Height is never read.
           byte val = 1;
           if ((short)row["AspectRatio"] > 1) {
-            // Scales the pixel aspect code by Width/Height to test the display shape against fixed
-            // windows. Example: 720x576 with code 8 (0.9815m...) is outside the table index only
-            // if AspectRatio exceeds 15, which throws and makes Encode return -1.
-            decimal point = ((short)row["Width"]) * Mpeg1RatioData[(short)row["AspectRatio"]] / (short)row["Height"];
+            // Scales the pixel aspect code by Height/Width to test the display shape against fixed
+            // windows. Example: 352x288 with code 8 gives 288 * 0.9157 / 352 = 0.7492, which is 4:3.
+            // An AspectRatio above 15 is outside the table, which throws and makes Encode return -1.
+            decimal point = ((short)row["Height"]) * Mpeg1RatioData[(short)row["AspectRatio"]] / (short)row["Width"];
             // Each window is tested in turn, so a later match overrides an earlier one; with no
             // match val stays 1.
             if (0.745m < point && point < 0.755m) {
@@ -149,7 +149,7 @@ namespace TMPGEncProvider {
           if ((short)row["AspectRatio"] > 1) {
             // Same computation as for Job.MPEG.Video.AspectRatio; both blocks must stay in step so
             // the two parameters agree.
-            decimal point = ((short)row["Width"]) * Mpeg1RatioData[(short)row["AspectRatio"]] / (short)row["Height"];
+            decimal point = ((short)row["Height"]) * Mpeg1RatioData[(short)row["AspectRatio"]] / (short)row["Width"];
             if (0.745m < point && point < 0.755m) {
               val = (byte)((short)row["VideoFormat"] == 2 ? 12 : 8); // 4:3 in NTSC numbering : 4:3 in PAL numbering
             }
