@@ -58,7 +58,8 @@ def quenc(argv):
 		with open(opts['-cmatrix'], 'rb') as f:
 			data = f.read()
 		args += ['-intra_matrix', transpose(data[:64]), '-inter_matrix', transpose(data[64:128])]
-	args += aspect(mpeg2, {'4:3': 2, '16:9': 3, '2:21': 4}.get(opts['-aspectratio'], 1))
+	# -aspectratio is the display shape for MPEG-1 too: ffmpeg picks the pixel aspect code that gives it
+	args += aspect(True, {'4:3': 2, '16:9': 3, '2:21': 4}.get(opts['-aspectratio'], 1))
 	return ffmpeg(args, ['-f', 'mpeg2video' if mpeg2 else 'mpeg1video', opts['-o']], 2 if '-2' in opts else 1)
 
 
