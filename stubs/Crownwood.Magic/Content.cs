@@ -1,5 +1,5 @@
 // Stand-in for the Crownwood.Magic docking library (no registry serves it), written from the
-// project's calls in 005_GUI/src/MainForm (TabManager.cs, MainBaseControl.cs).
+// project's calls in GUI/src/MainForm (TabManager.cs, MainBaseControl.cs).
 using System;
 using System.Windows.Forms;
 

@@ -1,5 +1,5 @@
 // Stand-in for DirectShow's filter graph manager, written from the project's calls in
-// 005_GUI/src/DirectShowPlayer.cs. It reads the length of the file it is given, keeps the position
+// GUI/src/DirectShowPlayer.cs. It reads the length of the file it is given, keeps the position
 // with the wall clock while running, queues EC_COMPLETE at the end, and renders nothing.
 using System;
 using System.Collections.Generic;

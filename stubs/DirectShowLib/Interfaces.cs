@@ -1,5 +1,5 @@
 // Stand-in for the DirectShowLib interop library (no registry serves it, and DirectShow is a Windows
-// renderer), written from the project's calls in 005_GUI/src/DirectShowPlayer.cs. Only the members
+// renderer), written from the project's calls in GUI/src/DirectShowPlayer.cs. Only the members
 // called there are declared; the interface and class GUIDs are DirectShow's own.
 using System;
 using System.Runtime.InteropServices;

@@ -1,5 +1,5 @@
 // Stand-in for DirectShow's parsers (part of the DirectShowLib stand-in), written from the files the
-// project plays through 005_GUI/src/DirectShowPlayer.cs: their length, read from their headers.
+// project plays through GUI/src/DirectShowPlayer.cs: their length, read from their headers.
 using System;
 using System.IO;
 using System.Text;

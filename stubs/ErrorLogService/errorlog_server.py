@@ -1,6 +1,6 @@
 #!/usr/bin/env python3
 """Stand-in for the error-report web service, which can't be had here, written from the SOAP client
-in 005_GUI/src/RemoteExceptionLog/ErrorLogService.Designer.cs. It answers SubmitException(version,
+in GUI/src/RemoteExceptionLog/ErrorLogService.Designer.cs. It answers SubmitException(version,
 exceptionText) (SOAP 1.1, document/literal, wrapped) on 127.0.0.1 and appends each report to a file.
 
 Usage: python3 errorlog_server.py REPORT_FILE [--port 8731]

@@ -1,9 +1,9 @@
 #!/usr/bin/env python3
 """Stand-in for three Windows programs the provider plug-ins drive, which can't be had here. The plug-in builds
 copy it beside the plug-ins under their names; it does what the name it is called by asks, through Debian's ffmpeg:
-  QuEnc.exe -i job.avs -o out.mpv -b kbps ... (009 Connector.Encode): encodes the AVI the AviSynth script names
-  TMPGEnc.exe job.tpr /encode /close (010 Connector.Encode): encodes the project's source as the project sets
-  ImagoMPEG-Muxer.exe video audio... -o -mpg|-vob|-vobs dir (007 Connector.Mux): writes dir/<video name>.mpg|.vob
+  QuEnc.exe -i job.avs -o out.mpv -b kbps ... (QuEncProvider Connector.Encode): encodes the AVI the AviSynth script names
+  TMPGEnc.exe job.tpr /encode /close (TMPGEncProvider Connector.Encode): encodes the project's source as the project sets
+  ImagoMPEG-Muxer.exe video audio... -o -mpg|-vob|-vobs dir (ImagoMPGMuxerProvider Connector.Mux): writes dir/<video name>.mpg|.vob
 Encoders write an MPEG-1/2 video elementary stream, the muxer an MPEG-2 program stream."""
 import os, re, subprocess, sys, tempfile
 from fractions import Fraction

@@ -1,5 +1,5 @@
 /* Stand-in for ProcessStarter.dll, a native Windows helper that is not in the tree (used by
- * 005_GUI GUIHelper.StartProcessEx and 010 Connector.StartProcessEx). Built as libProcessStarter.so,
+ * GUI GUIHelper.StartProcessEx and TMPGEncProvider Connector.StartProcessEx). Built as libProcessStarter.so,
  * which Mono finds for the DllImport name "ProcessStarter.dll" beside the calling assembly.
  * StartProcessHidden starts s_Path with the command line split by the Windows rules (there is no
  * window to hide) and returns 0 or an errno, which ExplainAPIError turns into text. It always waits

@@ -1,4 +1,4 @@
-/* Stand-in for the Windows wrapper libmpeg2.dll that 005_GUI/src/libmpeg2.cs imports (not in the tree),
+/* Stand-in for the Windows wrapper libmpeg2.dll that GUI/src/libmpeg2.cs imports (not in the tree),
  * written from the C# calls. Decoding is handed to Debian's libmpeg2 and libmpeg2convert.
  * One decoder per key (the GUID of a C# instance). Frames come in display order. Conversion type 3
  * (YV12) gives the Y, V and U planes; any other gives 24-bit rows in B,G,R byte order, top-down. */
