@@ -92,7 +92,7 @@ namespace Tests
 			Assert.EndsWith("*", w.Main.Text);
 
 			string project = Path.Combine(w.Dir, "title.cpf");
-			w.Run(delegate { w.State.SaveSate(project); });
+			w.Run(delegate { w.State.SaveState(project); });
 			Assert.EndsWith(" - title.cpf", w.Main.Text);
 		}
 
@@ -109,7 +109,7 @@ namespace Tests
 				w.AddCut(12, 33).AddChapter(24);
 				w.State.GoToVideoPosition(20);
 				w.State.SetMarker(20);
-				w.State.SaveSate(project);
+				w.State.SaveState(project);
 				w.State.InitializeApplication(true);
 				Assert.Empty(w.State.Cuts);
 				Assert.True(w.State.LoadProject(new FileStream(project, FileMode.Open, FileAccess.Read)));
@@ -136,7 +136,7 @@ namespace Tests
 				w.Run(delegate
 				{
 					w.AddCut(0, 9);
-					w.State.SaveSate(project);
+					w.State.SaveState(project);
 					Stream s = CLI.ParseCommandLine(new string[] { "GUI.exe", project, "/OutFile:out.m2v", "/cut", "-unattended", "/FirstSequence=2" });
 					Assert.True(w.State.LoadProject(s));
 				});
@@ -161,7 +161,7 @@ namespace Tests
 			w.Run(delegate
 			{
 				w.AddCut(0, 9);
-				w.State.SaveSate(project);
+				w.State.SaveState(project);
 			});
 			// the program as a user starts it: it stays open while it asks anything
 			string program = Path.Combine(Path.GetDirectoryName(typeof(CMMain).Assembly.Location), "GUI.exe");

@@ -553,7 +553,7 @@ namespace GUI
         {
             if (saveProjectDialog.ShowDialog() == DialogResult.OK)
             {
-                try { State.SaveSate(saveProjectDialog.FileName); }
+                try { State.SaveState(saveProjectDialog.FileName); }
                 catch (Exception ex) {
                     MessageBox.Show(ex.Message, Resource.CurrentResource["ERROR"]);
                 }
@@ -565,7 +565,7 @@ namespace GUI
             // a name.
             if (State.StateFileName == string.Empty)
                 this.menuItemSaveAs_Click(sender, e);
-            else try { State.SaveSate(State.StateFileName); }
+            else try { State.SaveState(State.StateFileName); }
                 catch (Exception ex)
                 {
                     MessageBox.Show(ex.Message, Resource.CurrentResource["ERROR"]);

@@ -57,7 +57,7 @@ namespace GUI
 					{
 						try
 						{
-							State.SaveSate(filename);
+							State.SaveState(filename);
 							e.Cancel = false;
 						}
 						catch(Exception ex)

@@ -263,7 +263,7 @@ namespace GUI
 		#endregion
 
 		#region save project
-		public void SaveSate(string FileName)
+		public void SaveState(string FileName)
 		{
 			//initialisieren und so...
 			StateData state		= new StateData();

@@ -243,7 +243,7 @@ namespace GUI.MainForm
 			}
 			try
 			{
-				controller.SaveSate(file);
+				controller.SaveState(file);
 				return true;
 			}
 			catch (Exception ex)
