@@ -26,7 +26,7 @@ namespace Zenrario.AVStreams
 		{
 			startcode = new byte[] {0x00, 0x00, 0x01};
 
-			sequenceEndCode = new byte[] {0x00, 0x00, 0x01, 0xb7};
+			sequenceEndCode = new byte[] {0x00, 0x00, 0x01, Mpeg12VideoConst.SequenceEndCode};
 			// Quick-search skip table for the three-byte start-code prefix: bytes outside the
 			// pattern skip 4, 0x00 skips 2 and 0x01 skips 1. Later entries overwrite earlier ones,
 			// so 0x00 ends at 3-1=2 rather than 3.

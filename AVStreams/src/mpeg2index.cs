@@ -255,7 +255,7 @@ namespace Zenrario.AVStreams
 				return;
 			}
 
-			if(inBuf.ReadByte() == 0xB5)
+			if(inBuf.ReadByte() == Mpeg12VideoConst.ExtensionStartCode)
 			{
 				//extension
 				inBuf.Read(temp,5);
@@ -854,17 +854,17 @@ namespace Zenrario.AVStreams
 								mpeg2_Object_Adress = br.ReadInt64();
 								switch(mpeg2_Object_Type)
 								{
-									case 0xB3:
+									case Mpeg12VideoConst.SequenceStartCode:
 										Sequence seq = new Sequence();
 										seq.adress = mpeg2_Object_Adress;
 										result.IndexList.Add(seq);
 										break;
-									case 0xB8:
+									case Mpeg12VideoConst.GroupStartCode:
 										GOP gop = new GOP();
 										gop.adress = mpeg2_Object_Adress;
 										result.IndexList.Add(gop);
 										break;
-									case 0:
+									case Mpeg12VideoConst.PictureStartCode:
 										short tempref = br.ReadInt16();
 										byte pic_code_type = br.ReadByte();
 										Picture p = new Picture();
@@ -875,8 +875,8 @@ namespace Zenrario.AVStreams
 										break;
 								}
 							}
-							while(mpeg2_Object_Type != 0xB7);
-							// The terminating 0xB7 record's address becomes the sequence end.
+							while(mpeg2_Object_Type != Mpeg12VideoConst.SequenceEndCode);
+							// The terminating sequence end record's address becomes the sequence end.
 							SequenceEnd sqe = new SequenceEnd();
 							sqe.adress = mpeg2_Object_Adress;
 							result.IndexList.Add(sqe);

@@ -121,7 +121,7 @@ namespace Zenrario.Algorithms
 								videoIndex, new System.Drawing.Size((int)actualSequence.horizontal_size_value, (int)actualSequence.vertical_size_value));
 
 						// Eintrag schreiben
-						if(videoIndex.IndexList[i] is Picture && ((Picture)videoIndex.IndexList[i]).picture_coding_type == 1)	// 1 = I-Picture
+						if(videoIndex.IndexList[i] is Picture && ((Picture)videoIndex.IndexList[i]).picture_coding_type == MpegFrameTypes.I_Frame)
 						{
 							Picture p = videoIndex.IndexList[i] as Picture;
 							contentWriter.WriteLine();
@@ -162,7 +162,7 @@ namespace Zenrario.Algorithms
 								contentWriter.Write(" {0:x}", vf);
 								frames++;
 								i++;
-							} while(i < videoIndex.IndexList.Count && videoIndex.IndexList[i] is Picture && ((Picture)(videoIndex.IndexList[i])).picture_coding_type != 1);
+							} while(i < videoIndex.IndexList.Count && videoIndex.IndexList[i] is Picture && ((Picture)(videoIndex.IndexList[i])).picture_coding_type != MpegFrameTypes.I_Frame);
 							// Steps back one entry because the loop already moved past the last
 							// picture and the for loop will advance again.
 							i--;
