@@ -890,8 +890,8 @@ namespace GUI.MainForm
 					_currentCutOut = value;
 				}
 			}
-			public int CurrentVideoPosition = (int)-1;
-			public int SelectedAudioIndex = (int)-1;
+			public int CurrentVideoPosition = -1;
+			public int SelectedAudioIndex = -1;
 
 			#endregion Public Values
 
