@@ -42,6 +42,16 @@ namespace GUI.MainForm.VideoScroller
 			mi_RepeatTimer.Tick += new EventHandler(OnRepeatTimer);
 		}
 
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				mi_RepeatTimer.Stop();
+				mi_RepeatTimer.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
 		#region Get/Set
 		public int Minimum
 		{
