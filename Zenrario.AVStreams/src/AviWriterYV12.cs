@@ -31,7 +31,7 @@ namespace Zenrario.AVStreams
             strhdr.fccHandler = fccHandlerYV12;
             strhdr.dwScale = time_scale;
             // The product is rounded, so 29.97 gives 30000 while 30 gives 30.
-            strhdr.dwRate = (uint)System.Math.Round(frameRate * (decimal)time_scale);
+            strhdr.dwRate = (uint)decimal.Round(frameRate * (decimal)time_scale);
             strhdr.dwSuggestedBufferSize = imageSize;
             strhdr.dwQuality = 10000;
             strhdr.rect_bottom = (uint)height;
