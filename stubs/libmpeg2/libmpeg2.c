@@ -127,6 +127,8 @@ int libMpeg2_Open(const char *key, const char *filename, int ct)
 	if (!d) return 0;
 	d->yv12 = ct == CT_YV12;
 	pthread_mutex_lock(&lock);
+	/* the plain C decoder: the SIMD ones that libmpeg2 picks by processor round differently */
+	mpeg2_accel(0);
 	d->m = mpeg2_init();
 	pthread_mutex_unlock(&lock);
 	if (!d->m || !(d->f = fopen(filename, "rb")) || !(d->key = strdup(key))) {
