@@ -70,8 +70,10 @@ namespace Zenrario.AVStreams
 			// FrameSize berechnen
 
 			decimal framesize = 0;
-			// Version 1 and unknown layers leave framesize at 0. A bitrate index of 0 also gives
-			// 0, and in every such case FrameLength and FrameTime are not set.
+			// Version 1, unknown layers and a reserved sample rate leave framesize at 0. A bitrate
+			// index of 0 gives no frame either, and in every such case FrameLength and FrameTime
+			// are not set.
+			if(Audioheader.Samplerate > 0)
 			switch (Audioheader.Version)
 			{
 				case 3:	// 11 MPEG-1 
@@ -99,7 +101,7 @@ namespace Zenrario.AVStreams
 					}
 					break;
 			}
-			if(framesize > 0)
+			if(framesize > 0 && Audioheader.Bitrate > 0)
 			{
 				Audioheader.FrameLength = (int)framesize;
 				// FrameTime is in milliseconds. For example, 417 bytes at 128000 bit/s gives
@@ -147,6 +149,12 @@ namespace Zenrario.AVStreams
 					SearchNextSyncByte();
 					AktHeader = new MpegAudioType();
 					ReadAudioHeader(AktHeader);
+					if(AktHeader.FrameLength == 0)
+					{
+						// no valid header: search on after this sync word
+						BufferStream.SeekAbsolute(AktHeader.Position + 1);
+						continue;
+					}
 					if(IndexList.Count == 0)
 					{
 						AktHeader.absFrameTime = 0;
