@@ -118,9 +118,11 @@ namespace ImagoMPGMuxerProvider
 				{
 					outputFile = (String)muxinfo["OutputMPG"];
 				}
-				if(File.Exists(outputFile))
+				// The muxer names its output after the video file, with the output type's extension.
+				String muxedFile = Path.Combine(Path.GetDirectoryName(outputFile), Path.GetFileNameWithoutExtension((String)muxinfo["VideoFile"]) + "." + outputExtension);
+				if(File.Exists(muxedFile))
 				{
-					File.Move(outputFile, outputFile);
+					File.Move(muxedFile, outputFile);
 				}
 
 				return 0;
