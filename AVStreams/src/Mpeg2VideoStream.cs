@@ -296,7 +296,7 @@ namespace Zenrario.AVStreams
 						cr.avg_bitrate = cr.max_bitrate = Sequence0.bit_rate_value;
 
 					Sequence nseq = new Sequence();
-					nseq.adress = 0;
+					nseq.adress = fs.Position - (next.adress - Sequence0.adress);
 					nseq.aspect_ratio_information = Sequence0.aspect_ratio_information;
 					cr.resultIndex.IndexList.Add(nseq);
 					mpeg2cutleft = GetNextMpeg12Object(mpeg2cutleft);
