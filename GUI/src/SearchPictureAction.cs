@@ -73,12 +73,12 @@ namespace GUI.Actions {
 							if (diff == 0) {
 								break;
 							}
-
+						} finally {
 							// The decoder is not advanced past the second-to-last picture.
 							if (frameNumber < videoStream.PicturesCount-2) {
 								vd.MoveNextFrame();
 							}
-						} catch {}
+						}
 					}
 				}
 
