@@ -41,9 +41,9 @@ namespace GUI {
             this.videoStream= videoInfo;
             // OpenVideo is a virtual call made from the base constructor, so it runs before any
             // constructor body of the derived class. It may only rely on videoStream, which is why
-            // that field is assigned first. Its result is ignored, so a failed open still yields a
-            // decoder.
-            OpenVideo(ct);
+            // that field is assigned first. A failed open throws, so no unopened decoder is handed out.
+            if(!OpenVideo(ct))
+                throw new System.IO.IOException(StringResources.Resource.CurrentResource.FormatMessage("DECODER_OPEN_ERROR", videoInfo.StreamName));
         }
 
         /// <summary>
