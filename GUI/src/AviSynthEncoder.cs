@@ -82,7 +82,7 @@ namespace GUI
 						w.WriteContent(ic,sourceFile);
 					}
 					using (StreamWriter writer = new StreamWriter(Path.ChangeExtension(destFile,".avs"))) {
-						writer.WriteLine("LoadPlugin(\"{0}\")","E:\\quenc\\dgmpgdec148\\DGDecode.dll");
+						writer.WriteLine("LoadPlugin(\"{0}\")",Settings.CurrentSettings.DGDecodePath);
 						writer.WriteLine("MPEG2Source(\"{0}\")",Path.ChangeExtension(destFile,".d2v"));
 						// Trim is inclusive at both ends. Example: frames 1210..1250 with offset
 						// 1203 give Trim(7,47).

@@ -195,6 +195,8 @@ namespace Configuration
 		public bool CreateInfoFile { get { return GetBool("CreateInfoFile", false); } set { Set("CreateInfoFile", value); } }
 		public bool CreateD2VFile { get { return GetBool("CreateD2VFile", false); } set { Set("CreateD2VFile", value); } }
 		public string D2VFileType { get { return Get("D2VFileType", "DGIndex V13"); } set { Set("D2VFileType", value); } }
+		/// <summary>The AviSynth plugin that reads the d2v file.</summary>
+		public string DGDecodePath { get { return Get("DGDecodePath", "E:\\quenc\\dgmpgdec148\\DGDecode.dll"); } set { Set("DGDecodePath", value); } }
 		/// <summary>A Zenrario.Common.FirstSequenceAction.</summary>
 		public int FirstSequence { get { return GetInt("FirstSequence", 0); } set { Set("FirstSequence", value); } }
 		/// <summary>A Zenrario.Common.SequenceEndAction.</summary>
