@@ -111,17 +111,23 @@ namespace Tests
 			Assert.Equal("00:00:00.000", File.ReadAllText(Path.ChangeExtension(dest, ".dvdauthor.txt")).Trim());
 		}
 
-		[Fact]
-		public void MuxJoinsTheCutIntoAProgramStreamAndDeletesTheElementaryFiles()
+		[Theory]
+		[InlineData("0")]
+		[InlineData("1")]
+		public void MuxJoinsTheCutIntoAProgramStreamAndDeletesTheElementaryFiles(string outputType)
 		{
+			// the output type, as the muxer plug-in's settings dialog stores it: program stream (mpg) or DVD (vob)
+			Type plugin = Assembly.LoadFrom(Path.Combine(Path.GetDirectoryName(typeof(CutTests).Assembly.Location), "Provider", "mux", "ImagoMPGMuxerProvider.dll")).GetType("ImagoMPGMuxerProvider.Settings");
+			plugin.GetMethod("SetValueRow", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { "OutputType", outputType });
 			Settings s = Settings.CurrentSettings;
 			s.MuxingMode = s.OnMuxDeleteES = s.CreateInfoFile = true;
 			s.UsedMuxerInfo = s.ExternalTools.Configuration.FindByDisplayName("ImagoMPG-Muxer");
 			s.MRUMuxPathEntries = new ArrayList(new string[] { w.Dir });
 			ArrayList messages;
-			string dest = CutTwo("mux", out messages);
+			string dest = CutTwo("mux" + outputType, out messages);
 			Assert.Empty(messages);
-			Assert.Equal("video 26 audio 43", Probe(Path.ChangeExtension(dest, ".mpg")));
+			// the muxer's output is renamed to the requested name (a DVD stream has its navigation packets first)
+			Assert.EndsWith("video 26 audio 43", Probe(Path.ChangeExtension(dest, ".mpg")));
 			Assert.False(File.Exists(dest) || File.Exists(dest + ".info") || File.Exists(Path.ChangeExtension(dest, ".mp2")));
 		}
 

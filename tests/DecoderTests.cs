@@ -60,6 +60,13 @@ namespace Tests
 		}
 
 		[Fact]
+		public void VideoMovedAwayGivesNoDecoder()
+		{
+			File.Move(video.StreamName, video.StreamName + ".moved");
+			Assert.Throws<IOException>(() => VideoDecoder.Create(video, ConversionType.__yv12));
+		}
+
+		[Fact]
 		public void SeekToALaterGopAndBack()
 		{
 			byte[] data = new byte[176 * 144 * 3 / 2];
@@ -88,21 +95,38 @@ namespace Tests
 			this.w = w;
 		}
 
-		[Fact]
-		public void SearchFindsTheCutOutPictureAgain()
+		[Theory]
+		[InlineData(false)]
+		[InlineData(true)]
+		public void SearchFindsTheCutOutPictureAgain(bool sizeChange)
 		{
-			w.OpenVideo(w.Copy("sample.m2v", "search.m2v"));
+			string video = w.Copy("sample.m2v", "search" + sizeChange + ".m2v");
+			if (sizeChange)
+			{
+				// the first GOP of long.m2v (16x16 pictures) before sample.m2v: pictures the search cannot compare
+				byte[] small = File.ReadAllBytes(w.Copy("long.m2v", "long.m2v")), sample = File.ReadAllBytes(video);
+				int gop = 4;
+				while (small[gop] != 0 || small[gop + 1] != 0 || small[gop + 2] != 1 || small[gop + 3] != 0xb3)
+					gop++;
+				using (FileStream f = File.Create(video))
+				{
+					f.Write(small, 0, gop);
+					f.Write(sample, 0, sample.Length);
+				}
+			}
+			w.OpenVideo(video);
+			int first = w.State.VideoStream.PicturesCount - 36;
 			w.Run(delegate
 			{
-				w.State.GoToVideoPosition(21);
+				w.State.GoToVideoPosition(first + 21);
 				foreach (MenuItem item in w.Main.Menu.MenuItems[1].MenuItems)
 					if (item.Shortcut == Shortcut.F6)
 						item.PerformClick();
 				w.State.GoToVideoPosition(3);
 				((Button)w.Main.Controls.Find("butStartSearch", true)[0]).PerformClick();
 			});
-			Assert.Equal(21, w.State.CurrentCutOut.EndFrame);
-			Assert.Equal(21, w.State.CurrentVideoPosition);
+			Assert.Equal(first + 21, w.State.CurrentCutOut.EndFrame);
+			Assert.Equal(first + 21, w.State.CurrentVideoPosition);
 		}
 	}
 }

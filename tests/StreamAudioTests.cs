@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Globalization;
 using System.IO;
+using System.Threading;
 using Xunit;
 using Zenrario.AVStreams;
 
@@ -83,6 +84,48 @@ namespace Tests
 			// MPEG-1 Layer I, 44.1 kHz, 32 kbit/s: 8 whole slots of 4 bytes
 			Mpeg12Audio.ParseAudioHeader(new byte[] { 0xFF, 0x10, 0xC0 }, 0, header);
 			Assert.Equal(32, header.FrameLength);
+		}
+
+		[Theory]
+		[InlineData(0xEC, 0x44)]	// reserved version
+		[InlineData(0xFC, 0x02)]	// MPEG-1 Layer II, bitrate index 0 with the padding bit
+		[InlineData(0xFC, 0x9C)]	// reserved sample rate
+		public void MpegAudioIndexingPassesOverASyncWordWithoutAFrame(byte second, byte third)
+		{
+			// the sync pattern between frames 20 and 21 (192 bytes each) of mono.mp2, as damaged data carries it
+			byte[] mp2 = File.ReadAllBytes(Data("mono.mp2"));
+			string file = Path.Combine(Path.GetTempPath(), "sync" + second + third + ".mp2");
+			using (FileStream f = File.Create(file))
+			{
+				f.Write(mp2, 0, 21 * 192);
+				f.Write(new byte[] { 0xFF, second, third, 0 }, 0, 4);
+				f.Write(mp2, 21 * 192, mp2.Length - 21 * 192);
+			}
+			int offset;
+			BasicAudioStream audio = AudioType.Create(AudioType.GetAudioType(file, out offset));
+			Exception error = null;
+			Thread scan = new Thread(delegate()
+			{
+				try
+				{
+					audio.CreateIndex(file, null);
+				}
+				catch (Exception e)
+				{
+					error = e;
+				}
+			});
+			scan.Start();
+			bool ended = scan.Join(10000);
+			// the cancel of the progress dialog
+			BasicPacketStream.KeepRunning = false;
+			scan.Join();
+			BasicPacketStream.KeepRunning = true;
+			File.Delete(file);
+			Assert.True(ended, "indexing does not end");
+			Assert.Null(error);
+			Assert.Equal(42, audio.SamplesCount);
+			Assert.Equal(21 * 192 + 4, audio.GetSample(21).Position);
 		}
 
 		[Theory]

@@ -149,10 +149,32 @@ namespace Tests
 			return l;
 		}
 
-		[Fact]
-		public void CutTwoStretchesThroughTheWriter()
+		// leaves the first sequence header only, as encoders that repeat none write a stream
+		static void DropLaterSequenceHeaders(string file)
 		{
-			Mpeg12Video v = Open(Copy("sample.m2v"), null);
+			byte[] d = File.ReadAllBytes(file);
+			MemoryStream o = new MemoryStream();
+			int from = 0;
+			for (int i = 1; i < d.Length - 3; i++)
+				if (d[i] == 0 && d[i + 1] == 0 && d[i + 2] == 1 && d[i + 3] == 0xb3)
+				{
+					o.Write(d, from, i - from);
+					// on to the GOP header, past the sequence extension
+					for (from = i + 4; d[from] != 0 || d[from + 1] != 0 || d[from + 2] != 1 || d[from + 3] != 0xb8; from++) ;
+				}
+			o.Write(d, from, d.Length - from);
+			File.WriteAllBytes(file, o.ToArray());
+		}
+
+		[Theory]
+		[InlineData(true)]
+		[InlineData(false)]
+		public void CutTwoStretchesThroughTheWriter(bool sequenceHeaderOnEveryGop)
+		{
+			string source = Copy("sample.m2v");
+			if (!sequenceHeaderOnEveryGop)
+				DropLaterSequenceHeaders(source);
+			Mpeg12Video v = Open(source, null);
 			string dest = Path.Combine(dir, "cut.mpv");
 			Mpeg12StreamWriter w = (Mpeg12StreamWriter)v.CreateWriter(dest);
 			w.SequenceEnd = SequenceEndAction.EOF;
@@ -161,8 +183,11 @@ namespace Tests
 			w.NewAspectRatio = 2;
 			w.PI = new Progress();
 			v.Cut(w, 0, 9);
-			// the second stretch starts at the I picture of an open GOP: its leading B pictures go
+			// the second stretch starts at the I picture of an open GOP: its leading B pictures go; without a
+			// sequence header of its own it is given a copy of the first, indexed where it is written
 			v.Cut(w, 12, 21);
+			ArrayList written = ObjectsOf(w.ResultIndex, typeof(Sequence));
+			Assert.True(((Sequence)written[1]).adress > ((Sequence)written[0]).adress);
 			w.Close();
 			v.Dispose();
 			Assert.Equal(20, ObjectsOf(w.ResultIndex, typeof(Picture)).Count);
